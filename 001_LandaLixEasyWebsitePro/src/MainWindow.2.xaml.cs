@@ -922,6 +922,46 @@ namespace LandaLix.EasyWebsitePro
             mainGrid.Children.Add(gridInstruction);
 
             Content = mainGrid;
+            ArrangeLayout();
+        }
+
+        /// <summary>
+        /// Gives each element its place: rows for menu, toolbar, navigation, content (views, browsers,
+        /// retry panel), start bar (with the preview and browser close buttons) and status. Browsers,
+        /// their close buttons and the retry panel stay collapsed until their handlers open them.
+        /// </summary>
+        private void ArrangeLayout()
+        {
+            AllowDrop = true;
+            MusicPlayer.LoadedBehavior = MediaState.Manual; // Play() is called from code
+            foreach (GridLength height in new[] { GridLength.Auto, GridLength.Auto, GridLength.Auto, new GridLength(1, GridUnitType.Star), GridLength.Auto, GridLength.Auto })
+                mainGrid.RowDefinitions.Add(new RowDefinition { Height = height });
+            Grid.SetRowSpan(backgroundImage, 6);
+            // Row 0 is the menu; the rows below hold these elements.
+            UIElement[][] rows = { new UIElement[] { gridDetailA, borderPanel }, new UIElement[] { gridBanner },
+                new UIElement[] { transitionPresenter, contentHost, startContent, gridBrowser, gridBrowserSecondary, gridBrowserThird, gridInstruction },
+                new UIElement[] { gridFooterA, startButton, closeButton, cancelButton }, new UIElement[] { versionLabel, gridVersion } };
+            for (int i = 0; i < rows.Length; i++)
+                foreach (UIElement element in rows[i]) Grid.SetRow(element, i + 1);
+            // Toolbar, freeware panel, navigation, start bar and its cells, status, retry panel: children side by side.
+            foreach (Grid grid in new[] { gridDetailA, toolbarGrid, gridBanner, gridFooterA, gridFooterB, gridFooterC, gridFooterD, gridFooterE, gridVersion, gridBrowserThird, gridContinue })
+                for (int i = 0; i < grid.Children.Count; i++)
+                {
+                    grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+                    Grid.SetColumn(grid.Children[i], i);
+                }
+            Grid.SetColumn(AwiHoverImage, 1); // the banner's normal and hover image share a cell
+            borderPanel.HorizontalAlignment = gridVersion.HorizontalAlignment = startButton.HorizontalAlignment = closeButton.HorizontalAlignment = cancelButton.HorizontalAlignment = HorizontalAlignment.Right;
+            gridBrowserThird.Background = SystemColors.WindowBrush; // the retry panel covers the view below it
+            foreach (UIElement element in new UIElement[] { gridBrowser, gridBrowserSecondary, gridBrowserThird, closeButton, cancelButton, AwiNormalImage })
+                element.Visibility = Visibility.Collapsed;
+            // Blank placeholder art where a job needs to see or click an image.
+            var blank = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("/LandaLix.EasyWebsitePro;component/resources/images/blank.png", System.UriKind.Relative));
+            foreach (Image image in new[] { imagePreview, imageThumbnail, imageBanner, imageFooterA, imageFooterB, imageFooterC, imageFooterD, AwiNormalImage, AwiHoverImage })
+            {
+                image.Source = blank;
+                image.Width = image.Height = 32;
+            }
         }
     }
 }

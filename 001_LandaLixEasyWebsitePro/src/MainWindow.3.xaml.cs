@@ -4,8 +4,6 @@ using System.Windows.Threading;
 using LandaLix.EasyWebsitePro.Controls;
 using LandaLix.EasyWebsitePro.Presenters;
 using LandaLix.EasyWebsitePro.Project;
-using LandaLix.EasyWebsitePro.Properties;
-using LandaLix.EasyWebsitePro.Render;
 using LandaLix.EasyWebsitePro.Tools;
 using LandaLix.EasyWebsitePro.Views;
 using Microsoft.Win32;

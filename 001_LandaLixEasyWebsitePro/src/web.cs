@@ -149,6 +149,31 @@ namespace LandaLix.EasyWebsitePro
         /// </summary>
         public static string webpage_prove_secode = "http://www.calvevex.com/web/prove_licensecode.php";
 
+        /// <summary>
+        /// facebook page (freeware panel)
+        /// </summary>
+        public static string webpage_facebook = "http://www.landalix.com/download/holder.php?code=facebook";
+
+        /// <summary>
+        /// donate page (freeware panel)
+        /// </summary>
+        public static string webpage_donate = "http://www.landalix.com/download/holder.php?code=donate";
+
+        /// <summary>
+        /// online help base: the help url goes on with the language code, then
+        /// webpage_help_1 + topic and webpage_help_2 + group (ends in '?', so later parts join with '&amp;')
+        /// </summary>
+        public static string webpage_helpbase = "http://www.product.example/help/help.php?";
+        public static string webpage_help_1 = "&topic=";
+        public static string webpage_help_2 = "&group=";
+
+        /// <summary>
+        /// help url parts added with a statistic group: group, product version and edition
+        /// </summary>
+        public static string webpage_stats = "&stats=";
+        public static string webpage_prodver = "&ver=";
+        public static string webpage_edition = "&edition=";
+
         #endregion
 
         /// <summary>

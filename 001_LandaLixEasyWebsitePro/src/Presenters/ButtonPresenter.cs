@@ -1,7 +1,5 @@
 using System.Windows;
-using LandaLix.EasyWebsitePro.InputBox;
 using LandaLix.EasyWebsitePro.Project;
-using LandaLix.EasyWebsitePro.Settings;
 using LandaLix.EasyWebsitePro.Tools;
 using LandaLix.EasyWebsitePro.Views;
 

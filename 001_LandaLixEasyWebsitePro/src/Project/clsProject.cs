@@ -4,7 +4,6 @@ using System.Xml;
 using System.Xml.Serialization;
 
 using LandaLix.EasyWebsitePro.Tools;
-using LandaLix.EasyWebsitePro.Properties;
 using LandaLix.EasyWebsitePro.Presenters;
 
 
@@ -566,7 +565,7 @@ namespace LandaLix.EasyWebsitePro.Project
                 string SourcePath = System.IO.Path.Combine(TmpDir, Settings.LastDirHTMLWorkMedia);
                 // Media is copied from this work folder into SourcePath under the temp folder,
                 // which is where the preview page's relative references look.
-                string DestPath = System.IO.Path.Combine(WorkRoot, Settings.DirHTMLWorkMedia);
+                string DestPath = System.IO.Path.Combine(WorkPath, Settings.DirHTMLWorkMedia);
 
                 if (Directory.Exists(DestPath))
                 {

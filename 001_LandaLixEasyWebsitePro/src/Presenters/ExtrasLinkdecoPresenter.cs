@@ -1,0 +1,24 @@
+using LandaLix.EasyWebsitePro.Project;
+using LandaLix.EasyWebsitePro.Views;
+
+namespace LandaLix.EasyWebsitePro.Presenters
+{
+    public class ExtrasLinkdecoPresenter : PresenterBase<ExtrasLinkdecoView>
+    {
+        private readonly ApplicationPresenter c_AppPresenter;
+        /// <summary>
+        /// Keeps the application presenter so the current project is reached through it.
+        /// </summary>
+        public ExtrasLinkdecoPresenter(ApplicationPresenter applicationPresenter, ExtrasLinkdecoView view)
+            : base(view, "")
+        {
+            c_AppPresenter = applicationPresenter;
+        }
+
+        public ApplicationPresenter AppPresenter => c_AppPresenter;
+
+        public clsProject CurProject => c_AppPresenter.CurProject;
+
+        public ExtrasLinkdecoView AccessExtrasLinkdecoView => View;
+    }
+}

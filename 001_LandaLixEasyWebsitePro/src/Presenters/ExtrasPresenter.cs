@@ -1,0 +1,24 @@
+using LandaLix.EasyWebsitePro.Project;
+using LandaLix.EasyWebsitePro.Views;
+
+namespace LandaLix.EasyWebsitePro.Presenters
+{
+    public class ExtrasPresenter : PresenterBase<ExtrasView>
+    {
+        private readonly ApplicationPresenter c_AppPresenter;
+        /// <summary>
+        /// Keeps the application presenter so the current project is reached through it.
+        /// </summary>
+        public ExtrasPresenter(ApplicationPresenter applicationPresenter, ExtrasView view)
+            : base(view, "")
+        {
+            c_AppPresenter = applicationPresenter;
+        }
+
+        public ApplicationPresenter AppPresenter => c_AppPresenter;
+
+        public clsProject CurProject => c_AppPresenter.CurProject;
+
+        public ExtrasView AccessExtrasView => View;
+    }
+}
