@@ -962,6 +962,16 @@ namespace LandaLix.EasyWebsitePro
                 image.Source = blank;
                 image.Width = image.Height = 32;
             }
+            // Coupon strip and buy-now in the toolbar row, the freeware entries' images: blank art too.
+            foreach (Grid grid in new[] { headerGrid, navigationGrid, footerGrid, layoutGrid, buttonGrid, introGrid })
+            {
+                grid.Background = new ImageBrush(blank);
+                grid.Width = grid.Height = 32;
+            }
+            Grid.SetRow(headerGrid, 1);
+            Grid.SetRow(navigationGrid, 1);
+            navigationGrid.Margin = new Thickness(80, 0, 0, 0);
+            themeComboBox.SelectedIndex = 0; // the freeware combo shows its caption
         }
     }
 }

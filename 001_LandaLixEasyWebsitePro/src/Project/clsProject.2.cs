@@ -164,6 +164,7 @@ public partial class clsProject : clsProjectItem
 		}
 		catch (Exception ex)
 		{
+			clsProjectManager.CreatingWebsite = false;
 			clsLogging.WriteLog(ex, clsLogging.LogLevel.Info);
 			clsLogging.WriteLogString(999, empty, clsLogging.LogLevel.Info);
 			clsLogging.WriteLog(ex, clsLogging.LogLevel.Error);

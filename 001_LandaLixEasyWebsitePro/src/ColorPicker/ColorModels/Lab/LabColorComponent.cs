@@ -195,7 +195,7 @@ namespace LandaLix.EasyWebsitePro.ColorPicker.ColorModels.Lab
                             // The matrix can still give values outside 0..1 for Lab points outside
                             // the displayable range, and these are clamped after companding.
                             rgb[0] = xxx * 3.2410 - yyy * 1.5374 - zzz * 0.4986;
-                            rgb[1] = -xxx * 0.9692 + yyy * 1.8760 - zzz * 0.0416;
+                            rgb[1] = -xxx * 0.9692 + yyy * 1.8760 + zzz * 0.0416;
                             rgb[2] = xxx * 0.0556 - yyy * 0.2040 + zzz * 1.0570;
 
                             // For the companding, 0.41666... is 1/2.4. For example, 0.5 becomes
