@@ -78,6 +78,7 @@ namespace LandaLix.EasyWebsitePro.Tests
             File.WriteAllText(site, "a file, not a folder");
 
             Assert.False(project.CreateWebsite(Path.Combine(site, "sub"), false, null, false));
+            Assert.False(clsProjectManager.CreatingWebsite); // else the next Load waits forever
         }
 
         [Fact]

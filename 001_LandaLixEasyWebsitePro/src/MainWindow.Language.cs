@@ -70,8 +70,8 @@ namespace LandaLix.EasyWebsitePro
             menuLanguage.Header = Translator.GetRegTranslation("Properties");
             // The separator at index 2 takes no text.
             SetMenuTexts(menuUpdate, "Help", "Purchase", "Activation", null, "First steps", "Help on layouts", "Help on logos",
-                "Help on the menu", "Help on the content", "Help on the intro", "Tutorials", "Support", "Help index", "Photon web",
-                "Photon homepage", "Easy Website Pro homepage", "Online help", "Product news", "Feedback", "Pricing",
+                "Help on the menu", "Help on the content", "Help on the intro", "Tutorials", "Support", "Help index", "Publisher downloads",
+                "Publisher homepage", "Easy Website Pro homepage", "Online help", "Product news", "Feedback", "Pricing",
                 "Templates homepage", "How to create a project", "How to create logos", "How to create intros",
                 "How to use the editor", "How to upload templates", "Updates", "About");
             SetMenuTexts(menuRedo, "Tutorials", "First steps", "FAQ");
