@@ -7,6 +7,7 @@ using Xunit;
 
 namespace LandaLix.EasyWebsitePro.Tests
 {
+    [Collection("Translator")]
     public class ComponentTests
     {
         [Fact]

@@ -20,7 +20,6 @@ namespace LandaLix.EasyWebsitePro.Project
         public List<clsTemplate> ListTemplateButtonSound { get; private set; } = new List<clsTemplate>();
         public List<clsTemplate> ListTemplateIntroTemplate { get; private set; } = new List<clsTemplate>();
         public List<clsTemplate> ListTemplateIntroSound { get; private set; } = new List<clsTemplate>();
-        public List<clsTemplate> ListTemplatePageMusic { get; private set; } = new List<clsTemplate>();
         public List<clsTemplateButtonTemplate> ListTemplateButtonTemplate { get; private set; } = new List<clsTemplateButtonTemplate>();
         public clsCategories TemplateCategories { get; private set; } = new clsCategories();
 
@@ -36,7 +35,6 @@ namespace LandaLix.EasyWebsitePro.Project
                 lib.ListTemplateButtonSound = LoadList<clsTemplate>(folder, "buttonsound");
                 lib.ListTemplateIntroTemplate = LoadList<clsTemplate>(folder, "introtemplate");
                 lib.ListTemplateIntroSound = LoadList<clsTemplate>(folder, "introsound");
-                lib.ListTemplatePageMusic = LoadList<clsTemplate>(folder, "pagemusic");
                 lib.ListTemplateButtonTemplate = LoadList<clsTemplateButtonTemplate>(folder, "buttontemplate");
 
                 string categories = Path.Combine(folder, "categories.xml");
