@@ -125,6 +125,19 @@ namespace LandaLix.EasyWebsitePro.Tests
         }
 
         [Fact]
+        public void SaveAsThatFailsLeavesTheProjectChanged()
+        {
+            clsProject p = StandardProject.Load(Settings.StandardProjectFile);
+            string notAFolder = Path.Combine(StandardProject.NewTemp(), "file");
+            File.WriteAllText(notAFolder, "a file, not a folder");
+            p.IsDirty = true;
+
+            p.SaveAs(Path.Combine(notAFolder, "My.ewp"));
+
+            Assert.True(p.IsDirty); // so closing the window still offers to save
+        }
+
+        [Fact]
         public void SettingsAreStoredUnderTheIdAndLocalFolderUnderWebsites()
         {
             clsProject p = StandardProject.Load(Settings.StandardProjectFile);
@@ -152,6 +165,7 @@ namespace LandaLix.EasyWebsitePro.Tests
             Assert.NotEqual("4D2A1DC0A1BF4f8cB897C7DBAF5B878B", p.Id);
             Assert.False(p.IsStandardProject);
             Assert.Equal("new.ewp", p.ProjectSettings.ProjectFile);
+            Assert.Equal(Path.Combine(Settings.PathWebsites, p.Id), p.ProjectSettings.ProjectSettingsCreate.LocalFolder);
         }
 
         [Fact]

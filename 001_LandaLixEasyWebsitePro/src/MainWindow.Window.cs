@@ -46,7 +46,7 @@ namespace LandaLix.EasyWebsitePro
 
                 buttonView.ButtonTemplateBrowserOpenClick += (s, a) => ShowView(buttonBrowser);
                 extrasView.ExtrasBrowserOpenClick += (s, a) => ShowView(extrasBrowser);
-                buttonBrowser.ButtonTemplateOKClick += BrowserView_Close;
+                buttonBrowser.ButtonTemplateOKClick += (s, a) => { applicationPresenter.CurProject.IsDirty = true; BrowserView_Close(s, a); };
                 buttonBrowser.ButtonTemplateCancelClick += BrowserView_Close;
                 extrasBrowser.ExtrasOKClick += (s, a) => { BrowserView_Close(s, a); extrasView.OnExtrasOK(); };
                 extrasBrowser.ExtrasCancelClick += BrowserView_Close;
@@ -174,6 +174,7 @@ namespace LandaLix.EasyWebsitePro
             clsProject project = new clsProject();
             if (!project.Load(path, applicationPresenter)) return false; // Load logs its errors
             applicationPresenter.CurProject = project;
+            Title = "Easy Website Pro - " + project.CurLangName;
             isRecentMenuReady = false;
             try
             {
@@ -222,9 +223,10 @@ namespace LandaLix.EasyWebsitePro
             if (file == null) return false;
             clsProject project = applicationPresenter.CurProject;
             if (file != project.ProjectPath) project.AdjustProjectSettings(file);
+            project.IsDirty = true; // SaveAs clears it only when the save took
             project.SaveAs(file);
             isRecentMenuReady = false;
-            return true;
+            return !project.IsDirty;
         }
 
         /// <summary>
@@ -288,6 +290,7 @@ namespace LandaLix.EasyWebsitePro
                 presenter.GetCategories();
                 applicationPresenter.CurProject.CopyPropertiesFrom(project);
                 applicationPresenter.CurProject.IsDirty = true;
+                if (applicationPresenter.CurProject.TitleChanged) Title = "Easy Website Pro - " + applicationPresenter.CurProject.CurLangName;
             }
             catch (Exception ex)
             {

@@ -261,13 +261,14 @@ namespace LandaLix.EasyWebsitePro.Project
         }
 
         /// <summary>
-        /// A new Id also moves the settings entry and the work folder, both keyed by Id, away from
-        /// those of the project this one came from.
+        /// A new Id also moves the settings entry, the work folder and the website folder, all keyed
+        /// by Id, away from those of the project this one came from.
         /// </summary>
         public void AdjustProjectSettings(string NewProjectFile)
         {
             ProjectSettings.ProjectFile = NewProjectFile;
             MakeNewId();
+            ProjectSettings.ProjectSettingsCreate.LocalFolder = Id;
         }
 
         void SaveProjectSettings()

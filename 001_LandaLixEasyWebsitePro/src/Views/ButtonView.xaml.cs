@@ -49,7 +49,9 @@ namespace LandaLix.EasyWebsitePro.Views
 				ButtonHyperlinkDialog dialog = new ButtonHyperlinkDialog();
 				dialog.DataContext = new ButtonHyperlinkPresenter(((ButtonPresenter)this.DataContext).AppPresenter, dialog) { ButtonHyperlink = b.ButtonHyperlink };
 				dialog.Owner = Window.GetWindow(this);
+				string idContent = b.ButtonHyperlink.IdContent;
 				dialog.ShowDialog();
+				if (b.ButtonHyperlink.IdContent != idContent) ((ButtonPresenter)this.DataContext).AppPresenter.CurProject.IsDirty = true;
 			}
 			catch (Exception ex)
 			{
