@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using LandaLix.EasyWebsitePro.Tools;
 using LandaLix.EasyWebsitePro.Translation;
@@ -192,6 +193,8 @@ namespace LandaLix.EasyWebsitePro
         {
             isAnimating = false;
             PlayIntroSound();
+            isAnimating = true; // then the menu buttons move in
+            ((Storyboard)Resources["sb_moveButtons"]).Begin(this);
         }
         #endregion
 

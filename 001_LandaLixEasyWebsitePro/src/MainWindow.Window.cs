@@ -8,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Input;
+using System.Windows.Media.Animation;
 using System.Windows.Navigation;
 using System.Windows.Threading;
 using Microsoft.Win32;
@@ -48,7 +49,7 @@ namespace LandaLix.EasyWebsitePro
                 extrasView.ExtrasBrowserOpenClick += (s, a) => ShowView(extrasBrowser);
                 buttonBrowser.ButtonTemplateOKClick += (s, a) => { applicationPresenter.CurProject.IsDirty = true; BrowserView_Close(s, a); };
                 buttonBrowser.ButtonTemplateCancelClick += BrowserView_Close;
-                extrasBrowser.ExtrasOKClick += (s, a) => { BrowserView_Close(s, a); extrasView.OnExtrasOK(); };
+                extrasBrowser.ExtrasOKClick += (s, a) => { BrowserView_Close(s, a); DoEvents(); extrasView.OnExtrasOK(); }; // after the view's Loaded
                 extrasBrowser.ExtrasCancelClick += BrowserView_Close;
 
                 // The seven mirror buttons show views 0-6, publish the CreateView (7), help the HelpView (8).
@@ -59,6 +60,7 @@ namespace LandaLix.EasyWebsitePro
                     ContentControl view = contentViews[i];
                     navigation[i].Click += (s, a) => ShowView(view);
                 }
+                helpButton.Click += (s, a) => DoShowHelp(HelpTopic.None, HelpGroup.Help); // the help browser over the HelpView
 
                 // Opening the project menu builds its recent items.
                 ((MenuItem)menuFile.Parent).SubmenuOpened += MenuItem_Click;
@@ -68,6 +70,8 @@ namespace LandaLix.EasyWebsitePro
                 LoadProjectByPath(Settings.StandardProjectFile);
                 ShowView(contentViews[0]);
                 isLoaded = true;
+                isAnimating = true;
+                ((Storyboard)Resources["sbStart"]).Begin(this);
             }
             catch (Exception ex)
             {

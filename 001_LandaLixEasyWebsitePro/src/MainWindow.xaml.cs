@@ -319,8 +319,8 @@ namespace LandaLix.EasyWebsitePro
                             case "de-DE":
                                 LanguageMenu.Icon = new Image() { Source = new BitmapImage(new Uri("/LandaLix.EasyWebsitePro;component/resources/images/de-DE.png", UriKind.Relative)), Width = 16 };
                                 break;
-                            case "fr-FR":
-                                LanguageMenu.Icon = new Image() { Source = new BitmapImage(new Uri("/LandaLix.EasyWebsitePro;component/resources/images/fr-FR.png", UriKind.Relative)), Width = 16 };
+                            case "it-IT":
+                                LanguageMenu.Icon = new Image() { Source = new BitmapImage(new Uri("/LandaLix.EasyWebsitePro;component/resources/images/it-IT.png", UriKind.Relative)), Width = 16 };
                                 break;
                             case "es-ES":
                                 LanguageMenu.Icon = new Image() { Source = new BitmapImage(new Uri("/LandaLix.EasyWebsitePro;component/resources/images/es-ES.png", UriKind.Relative)), Width = 16 };
@@ -330,8 +330,8 @@ namespace LandaLix.EasyWebsitePro
                     // An unknown code unchecks all four fixed items.
                     LanguageItemA.IsChecked = Translator.GetLanguageCode() == "en-EN";
                     LanguageItemB.IsChecked = Translator.GetLanguageCode() == "de-DE";
-                    LanguageItemC.IsChecked = Translator.GetLanguageCode() == "fr-FR";
-                    LanguageItemD.IsChecked = Translator.GetLanguageCode() == "es-ES";
+                    LanguageItemC.IsChecked = Translator.GetLanguageCode() == "es-ES";
+                    LanguageItemD.IsChecked = Translator.GetLanguageCode() == "it-IT";
                 }
             }
             catch (Exception ex)
