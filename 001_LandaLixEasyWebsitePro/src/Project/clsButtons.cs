@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
-using LandaLix.EasyWebsitePro.Presenters;
 
 namespace LandaLix.EasyWebsitePro.Project
 {
@@ -21,11 +20,6 @@ namespace LandaLix.EasyWebsitePro.Project
             MenuSet = layoutTemplate;
         }
 
-        public void AssignTemplates(ApplicationPresenter ap)
-        {
-            AssignTemplates(ap.Library);
-        }
-
         public override void AssignTemplates(clsTemplateLibrary lib)
         {
             foreach (clsButton button in ButtonList)
@@ -33,11 +27,6 @@ namespace LandaLix.EasyWebsitePro.Project
                 button.TemplateButtonTemplate = clsTemplateLibrary.Find(lib.ListTemplateButtonTemplate, button.ButtonTemplate);
                 button.TemplateButtonSound = clsTemplateLibrary.Find(lib.ListTemplateButtonSound, button.ButtonSound);
             }
-        }
-
-        public void CopyFilesToWorkDir(string workPath, ApplicationPresenter ap)
-        {
-            CopyFilesToWorkDir(workPath);
         }
 
         public override void CopyFilesToWorkDir(string workPath)

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using LandaLix.EasyWebsitePro.Presenters;
 
 namespace LandaLix.EasyWebsitePro.Project
 {
@@ -29,20 +28,10 @@ namespace LandaLix.EasyWebsitePro.Project
         [XmlIgnore]
         public clsTemplate TemplateIntroSound { get; set; }
 
-        public void AssignTemplates(ApplicationPresenter ap)
-        {
-            AssignTemplates(ap.Library);
-        }
-
         public override void AssignTemplates(clsTemplateLibrary lib)
         {
             TemplateIntroTemplate = clsTemplateLibrary.Find(lib.ListTemplateIntroTemplate, Type);
             TemplateIntroSound = clsTemplateLibrary.Find(lib.ListTemplateIntroSound, SoundTemplate);
-        }
-
-        public void CopyFilesToWorkDir(string workPath, ApplicationPresenter ap)
-        {
-            CopyFilesToWorkDir(workPath);
         }
 
         public void GetTemplateFiles()

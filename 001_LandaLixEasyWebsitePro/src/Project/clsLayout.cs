@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using LandaLix.EasyWebsitePro.Presenters;
 
 namespace LandaLix.EasyWebsitePro.Project
 {
@@ -20,21 +19,11 @@ namespace LandaLix.EasyWebsitePro.Project
         [XmlIgnore]
         public clsTemplate TemplateLayoutImage { get; set; }
 
-        public void AssignTemplates(ApplicationPresenter ap)
-        {
-            AssignTemplates(ap.Library);
-        }
-
         public override void AssignTemplates(clsTemplateLibrary lib)
         {
             TemplateLayoutTemplate = clsTemplateLibrary.Find(lib.ListTemplateLayoutTemplate, LayoutTemplate);
             TemplateLayoutTheme = clsTemplateLibrary.Find(lib.ListTemplateLayoutTheme, LayoutTheme);
             TemplateLayoutImage = clsTemplateLibrary.Find(lib.ListTemplateLayoutImage, LayoutImage);
-        }
-
-        public void CopyFilesToWorkDir(string workPath, ApplicationPresenter ap)
-        {
-            CopyFilesToWorkDir(workPath);
         }
 
         public void GetTemplateFiles()
@@ -63,19 +52,9 @@ namespace LandaLix.EasyWebsitePro.Project
         [XmlIgnore]
         public clsTemplate TemplateLogoTemplate { get; set; }
 
-        public void AssignTemplates(ApplicationPresenter ap)
-        {
-            AssignTemplates(ap.Library);
-        }
-
         public override void AssignTemplates(clsTemplateLibrary lib)
         {
             TemplateLogoTemplate = clsTemplateLibrary.Find(lib.ListTemplateLogoTemplate, LogoTemplate);
-        }
-
-        public void CopyFilesToWorkDir(string workPath, ApplicationPresenter ap)
-        {
-            CopyFilesToWorkDir(workPath);
         }
 
         public void GetTemplateFiles()

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Xml.Serialization;
+using LandaLix.EasyWebsitePro.Presenters;
 using LandaLix.EasyWebsitePro.Tools;
 
 namespace LandaLix.EasyWebsitePro.Project
@@ -54,11 +55,15 @@ namespace LandaLix.EasyWebsitePro.Project
         }
 
         /// <summary>
-        /// Finds the section's template objects by their saved names. Declared here, the one
-        /// overload callers outside the program see without ApplicationPresenter (tests under Mono).
+        /// Finds the section's template objects by their saved names.
         /// </summary>
         public virtual void AssignTemplates(clsTemplateLibrary lib)
         {
+        }
+
+        public void AssignTemplates(ApplicationPresenter ap)
+        {
+            AssignTemplates(ap.Library);
         }
 
         public void CopyFilesToProjectDir()
@@ -70,6 +75,11 @@ namespace LandaLix.EasyWebsitePro.Project
         {
             WorkPath = workPath;
             CopyFiles(Path.GetDirectoryName(ProjectPath), workPath);
+        }
+
+        public void CopyFilesToWorkDir(string workPath, ApplicationPresenter ap)
+        {
+            CopyFilesToWorkDir(workPath);
         }
 
         void CopyFiles(string from, string to)
