@@ -33,6 +33,7 @@ namespace LandaLix.EasyWebsitePro.Tests
             {
                 string html = Read(page);
                 Assert.Contains("#336699", html);
+                Assert.Contains(".title { background-color: #F0F0F0;", html);
                 Assert.Contains("href=\"home.html\" style", html);
                 Assert.Contains("href=\"about.html\" style", html);
                 Assert.Contains(">About</a>", html);
@@ -86,6 +87,7 @@ namespace LandaLix.EasyWebsitePro.Tests
         {
             string layout = project.CreateLayoutSite();
             Assert.Contains("#336699", File.ReadAllText(layout));
+            Assert.Contains(".title { background-color: #F0F0F0;", File.ReadAllText(layout));
 
             string content = project.CreateContentPreview(project.Content.PageList[0].ContentFilePath);
             Assert.Contains("This is the home page", File.ReadAllText(content));

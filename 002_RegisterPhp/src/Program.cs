@@ -14,8 +14,10 @@ namespace RegisterPhp
                 // Writes may still fail, for example without administrator rights.
                 key?.SetValue("Content Type", "text/html");
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                Console.Error.WriteLine(ex.Message);
+                Environment.ExitCode = 1;
             }
         }
     }

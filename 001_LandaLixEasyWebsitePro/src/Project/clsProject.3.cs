@@ -186,7 +186,7 @@ namespace LandaLix.EasyWebsitePro.Project
         {
             clsTemplateParser parser = new clsTemplateParser(Path.Combine(Layout.TemplateLayoutTemplate.WorkPath, Layout.TemplateLayoutTemplate.TemplateFile));
             parser.ReplacePlaceHolder("<head>", CreateHeadContent());
-            parser.ReplacePlaceHolder("ALT_TITLE", Layout.LayoutColor.XmlBackColor);
+            parser.ReplacePlaceHolder("LAYOUT_BACKCOLOR", Layout.LayoutColor.XmlBackColor);
             parser.ReplacePlaceHolder("LAYOUT_MAINTCOLOR", Layout.LayoutColor.XmlElementColor);
             parser.ReplacePlaceHolder("LAYOUT_LINKCOLOR", Layout.LayoutColor.XmlLinkColor);
             parser.ReplacePlaceHolder("LAYOUT_TEXTCOLOR", Layout.LayoutColor.XmlTextColor);

@@ -254,6 +254,7 @@ namespace LandaLix.EasyWebsitePro.Project
             }
             catch (System.Exception ex)
             {
+                clsProjectManager.LoadingProject = false;
                 clsLogging.WriteLog(ex, clsLogging.LogLevel.Error);
             }
 
@@ -649,7 +650,7 @@ namespace LandaLix.EasyWebsitePro.Project
             try
             {
                 clsTemplateParser cLayoutParser = new clsTemplateParser(System.IO.Path.Combine(Layout.TemplateLayoutTemplate.WorkPath, Layout.TemplateLayoutTemplate.TemplateFile));
-                cLayoutParser.ReplacePlaceHolder("ALT_TITLE", Layout.LayoutColor.XmlBackColor);
+                cLayoutParser.ReplacePlaceHolder("LAYOUT_BACKCOLOR", Layout.LayoutColor.XmlBackColor);
 
                 int x = cLayoutParser.ReplacePlaceHolder("LAYOUT_MAINTCOLOR", Layout.LayoutColor.XmlElementColor);
                 cLayoutParser.ReplacePlaceHolder("LAYOUT_LINKCOLOR", Layout.LayoutColor.XmlLinkColor);

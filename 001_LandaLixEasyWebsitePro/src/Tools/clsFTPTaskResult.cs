@@ -70,6 +70,7 @@ namespace LandaLix.EasyWebsitePro.Tools
         {
             // Setting this also raises the IsWorking notice, so bindings on either property
             // re-read.
+            get { return c_IsConnecting; }
             set
             {
                 c_IsConnecting = value;

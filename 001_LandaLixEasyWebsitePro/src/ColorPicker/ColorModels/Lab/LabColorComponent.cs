@@ -77,7 +77,7 @@ namespace LandaLix.EasyWebsitePro.ColorPicker.ColorModels.Lab
                     double deltaA = (double)(MaxValue - MinValue) / (double)bitmap.PixelHeight;
 
                     //the calculated A component
-                    double cA = 100;
+                    double cA = MaxValue;
 
                     //get the L and B components of the original color
                     double cL = converter.ColorToLab(color).L;
@@ -289,8 +289,8 @@ namespace LandaLix.EasyWebsitePro.ColorPicker.ColorModels.Lab
                 // A B value in -128..127 gives x in 0..255. Convert.ToInt32 rounds half to even,
                 // so 2.5 becomes 2.
                 int x = 128 + Convert.ToInt32(converter.ColorToLab(color).B);
-                // L in 0..100 gives y in 100..0.
-                int y = 100 - Convert.ToInt32(converter.ColorToLab(color).L);
+                // L in 100..0 gives y in 0..256, the rows ColorAtPoint maps back to L.
+                int y = Convert.ToInt32((100 - converter.ColorToLab(color).L) * 256 / 100);
                 cPoint = new Point(x, y);
             }
             catch (Exception ex)
