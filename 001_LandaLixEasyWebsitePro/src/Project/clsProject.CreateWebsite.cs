@@ -26,18 +26,18 @@ public partial class clsProject : clsProjectItem
 
 	public bool CreateWebsite(string CreateFolder, bool DoActiveXTrick, clsPage singlepage, bool UpdateProgress, bool ClearDir)
 	{
-		string empty = string.Empty;
+		string step = string.Empty;
 		try
 		{
 			clsProjectManager.CreatingWebsite = true;
 			// The step label in this variable is logged with code 999 if an exception occurs, so
 			// the log shows which stage failed.
-			empty = "Step 0";
+			step = "Step 0";
 			if (ClearDir)
 			{
 				FileIO.ClearDirectory(CreateFolder);
 			}
-			empty = "StepCW5";
+			step = "StepCW5";
 			// The list is reset so files from an earlier run are not counted in this one.
 			generatedFiles.Clear();
 			GetTemplateFiles();
@@ -45,18 +45,17 @@ public partial class clsProject : clsProjectItem
 			{
 				Progress = 5;
 			}
-			string text = Path.Combine(CreateFolder, Settings.DirSiteMedia);
+			string mediaFolder = Path.Combine(CreateFolder, Settings.DirSiteMedia);
 			if (UpdateProgress)
 			{
 				Progress = 15;
 			}
-			string text2 = Path.Combine(CreateFolder, Settings.DirSiteJs);
+			string jsFolder = Path.Combine(CreateFolder, Settings.DirSiteJs);
 			if (UpdateProgress)
 			{
 				Progress = 20;
 			}
-			string text3 = Path.Combine(CreateFolder, Settings.DirSiteCss);
-			Path.Combine(CreateFolder, "img");
+			string cssFolder = Path.Combine(CreateFolder, Settings.DirSiteCss);
 			if (UpdateProgress)
 			{
 				Progress = 25;
@@ -67,7 +66,7 @@ public partial class clsProject : clsProjectItem
 			{
 				Progress = 30;
 			}
-			empty = "StepCW11";
+			step = "StepCW11";
 			// The root, media, script and style folders must exist before the steps below write
 			// into them.
 			CreateDirectory(rootFolder);
@@ -75,90 +74,90 @@ public partial class clsProject : clsProjectItem
 			{
 				Progress = 35;
 			}
-			empty = "StepCW10";
-			CreateDirectory(text);
+			step = "StepCW10";
+			CreateDirectory(mediaFolder);
 			if (UpdateProgress)
 			{
 				Progress = 40;
 			}
-			empty = "StepCW10_1";
-			CreateDirectory(text2);
+			step = "StepCW10_1";
+			CreateDirectory(jsFolder);
 			if (UpdateProgress)
 			{
 				Progress = 45;
 			}
-			empty = "StepCW10_2";
-			CreateDirectory(text3);
+			step = "StepCW10_2";
+			CreateDirectory(cssFolder);
 			if (UpdateProgress)
 			{
 				Progress = 50;
 			}
-			empty = "StepCW9";
-			CreateDynamicFolders(rootFolder, text);
+			step = "StepCW9";
+			CreateDynamicFolders(rootFolder, mediaFolder);
 			if (UpdateProgress)
 			{
 				Progress = 55;
 			}
-			empty = "StepCW8";
-			CreateFileNamesInFolder(rootFolder, text, text3);
+			step = "StepCW8";
+			CreateFileNamesInFolder(rootFolder, mediaFolder, cssFolder);
 			if (UpdateProgress)
 			{
 				Progress = 60;
 			}
-			empty = "StepCW7";
-			GenerateAllFilesFromTemplateFiles(rootFolder, text);
+			step = "StepCW7";
+			GenerateAllFilesFromTemplateFiles(rootFolder, mediaFolder);
 			if (UpdateProgress)
 			{
 				Progress = 65;
 			}
-			empty = "StepCW6_1";
-			CreateLocalPages(rootFolder, text, text3, singlepage);
+			step = "StepCW6_1";
+			CreateLocalPages(rootFolder, mediaFolder, cssFolder, singlepage);
 			if (UpdateProgress)
 			{
 				Progress = 70;
 			}
-			empty = "StepCW6_5";
+			step = "StepCW6_5";
 			// The copy uses overWriteAllowed false, so an existing copy of the file is kept.
 			if (File.Exists(Path.Combine(Settings.PathContentEditor, "js_image-sizer.js")))
 			{
-				FileIO.Copy(Path.Combine(Settings.PathContentEditor, "js_image-sizer.js"), Path.Combine(text2, "js_image-sizer.js"), overWriteAllowed: false, "Copy js_image-sizer.js");
+				FileIO.Copy(Path.Combine(Settings.PathContentEditor, "js_image-sizer.js"), Path.Combine(jsFolder, "js_image-sizer.js"), overWriteAllowed: false, "Copy js_image-sizer.js");
 			}
-			string text4 = Path.Combine(Settings.PathContentEditor, "img");
-			if (Directory.Exists(text4))
+			string editorImgFolder = Path.Combine(Settings.PathContentEditor, "img");
+			if (Directory.Exists(editorImgFolder))
 			{
-				string path = Path.Combine(CreateFolder, "img");
-				if (!Directory.Exists(path))
+				string imgFolder = Path.Combine(CreateFolder, "img");
+				if (!Directory.Exists(imgFolder))
 				{
-					Directory.CreateDirectory(path);
+					Directory.CreateDirectory(imgFolder);
 				}
-				string[] files = Directory.GetFiles(text4, "*.*");
-				foreach (string text5 in files)
+				string[] files = Directory.GetFiles(editorImgFolder, "*.*");
+				foreach (string file in files)
 				{
-					string destFileName = Path.Combine(path, Path.GetFileName(text5));
-					FileIO.Copy(text5, destFileName, overWriteAllowed: false, "Copy pEdit img file.");
+					string destFileName = Path.Combine(imgFolder, Path.GetFileName(file));
+					FileIO.Copy(file, destFileName, overWriteAllowed: false, "Copy pEdit img file.");
 				}
 			}
 			if (File.Exists(Path.Combine(Settings.PathContentEditor, "ieupdate.js")))
 			{
-				FileIO.Copy(Path.Combine(Settings.PathContentEditor, "ieupdate.js"), Path.Combine(text3, "ieupdate.js"), overWriteAllowed: false, "Copy ieupdate.js");
+				FileIO.Copy(Path.Combine(Settings.PathContentEditor, "ieupdate.js"), Path.Combine(cssFolder, "ieupdate.js"), overWriteAllowed: false, "Copy ieupdate.js");
 			}
 			if (UpdateProgress)
 			{
 				Progress = 75;
 			}
 			// Progress jumps from 75 to 95 across this step.
-			CopyProjectFiles(rootFolder, text, DoActiveXTrick, singlepage);
+			CopyProjectFiles(rootFolder, mediaFolder, DoActiveXTrick, singlepage);
 			if (UpdateProgress)
 			{
 				Progress = 95;
 			}
-			empty = "Step CWSIM";
-			GenerateSiteMap(rootFolder, text, text3);
+			step = "Step CWSIM";
+			GenerateSiteMap(rootFolder, mediaFolder, cssFolder);
 			if (UpdateProgress)
 			{
 				Progress = 100;
 			}
-			empty = "Step CWLG";
+			step = "Step CWLG";
 			clsProjectManager.CreatingWebsite = false;
 			return true;
 		}
@@ -166,7 +165,7 @@ public partial class clsProject : clsProjectItem
 		{
 			clsProjectManager.CreatingWebsite = false;
 			clsLogging.WriteLog(ex, clsLogging.LogLevel.Info);
-			clsLogging.WriteLogString(999, empty, clsLogging.LogLevel.Info);
+			clsLogging.WriteLogString(999, step, clsLogging.LogLevel.Info);
 			clsLogging.WriteLog(ex, clsLogging.LogLevel.Error);
 		}
 		// Any exception ends the run here with false; later stages are not attempted.
@@ -177,61 +176,61 @@ public partial class clsProject : clsProjectItem
 	{
 		try
 		{
-			string empty = string.Empty;
-			string empty2 = string.Empty;
-			string empty3 = string.Empty;
-			string empty4 = string.Empty;
-			string empty5 = string.Empty;
-			string empty6 = string.Empty;
-			string empty7 = string.Empty;
-			string empty8 = string.Empty;
-			string empty9 = string.Empty;
-			string empty10 = string.Empty;
-			string empty11 = string.Empty;
-			string empty12 = string.Empty;
-			string empty13 = string.Empty;
+			string customTitle = string.Empty;
+			string siteFileName = string.Empty;
+			string backgroundColor = string.Empty;
+			string textColor = string.Empty;
+			string fontName = string.Empty;
+			string introSound = string.Empty;
+			string jumpTime = string.Empty;
+			string shortAnim = string.Empty;
+			string html = string.Empty;
+			string puzzleData = string.Empty;
+			string imageScript = string.Empty;
+			string imagePath = string.Empty;
+			string buttonVisibility = string.Empty;
 			// Only the "Hacker" intro type writes a page; any other type leaves the folder
 			// unchanged.
 			if (Intro.Type == "Hacker")
 			{
-				string text = "";
+				string jumpPage = "";
 				foreach (clsPage page in Content.PageList)
 				{
 					if (page.Id == Intro.JumpPageId)
 					{
-						text = page.Name + "." + page.Extension;
+						jumpPage = page.Name + "." + page.Extension;
 						break;
 					}
 				}
 				// With a duration of 5 and a jump page "home.html", this gives
 				// NextPageTimeout=5;NextPage="home.html"; the page is empty when no page matches
 				// JumpPageId.
-				string text2 = "NextPageTimeout=" + Intro.JumpDuration + ";NextPage=\"" + text + "\";";
+				string pageScript = "NextPageTimeout=" + Intro.JumpDuration + ";NextPage=\"" + jumpPage + "\";";
 				if (Content.PageList.Count > 0)
 				{
-					empty = Content.PageList[0].Title;
+					customTitle = Content.PageList[0].Title;
 				}
-				empty3 = Intro.XmlBackColor;
-				empty4 = "#000000";
-				empty5 = "lucida console";
-				clsPage clsPage2 = null;
-				foreach (clsPage page2 in Content.PageList)
+				backgroundColor = Intro.XmlBackColor;
+				textColor = "#000000";
+				fontName = "lucida console";
+				clsPage targetPage = null;
+				foreach (clsPage page in Content.PageList)
 				{
-					if (page2.Id == Intro.JumpPageId)
+					if (page.Id == Intro.JumpPageId)
 					{
-						clsPage2 = page2;
+						targetPage = page;
 						break;
 					}
 				}
 				// If no page matches JumpPageId, the first page is the target; with no pages at
 				// all, $SITE_FILE_NAME$ stays empty.
-				if (clsPage2 == null && Content.PageList.Count > 0)
+				if (targetPage == null && Content.PageList.Count > 0)
 				{
-					clsPage2 = Content.PageList[0];
+					targetPage = Content.PageList[0];
 				}
-				if (clsPage2 != null)
+				if (targetPage != null)
 				{
-					empty2 = clsPage2.Name + "." + clsPage2.Extension;
+					siteFileName = targetPage.Name + "." + targetPage.Extension;
 				}
 				// Under the newer logic, a missing sound is marked "<NA>"; the older logic uses a
 				// silence file when no sound template is set.
@@ -239,79 +238,79 @@ public partial class clsProject : clsProjectItem
 				{
 					if (!Intro.HasSound)
 					{
-						empty6 = "<NA>";
+						introSound = "<NA>";
 					}
 					else
 					{
-						empty6 = Settings.DirSiteMedia + "/" + Intro.TemplateIntroSound.FileName;
+						introSound = Settings.DirSiteMedia + "/" + Intro.TemplateIntroSound.FileName;
 					}
 				}
 				else if (Intro.SoundTemplate == "")
 				{
-					empty6 = Settings.DirSiteMedia + "/file/silence(empty).wav";
+					introSound = Settings.DirSiteMedia + "/file/silence(empty).wav";
 				}
 				else
 				{
-					empty6 = Settings.DirSiteMedia + "/" + Intro.TemplateIntroSound.FileName;
+					introSound = Settings.DirSiteMedia + "/" + Intro.TemplateIntroSound.FileName;
 				}
-				empty7 = Intro.JumpDuration.ToString();
-				empty8 = "silence";
+				jumpTime = Intro.JumpDuration.ToString();
+				shortAnim = "silence";
 				// Puzzle data is filled only with the UsePuzzle permission; otherwise the
 				// placeholder becomes empty.
 				if (clsLicenseManager.HasPermission(clsLicenseManager.LicensePermission.UsePuzzle))
 				{
-					empty10 = clsLicenseManager.Puzzle;
+					puzzleData = clsLicenseManager.Puzzle;
 				}
-				empty12 = Settings.DirSiteMedia + "/" + Intro.IntroImage.FileName;
-				empty13 = ((!Intro.SkipButton) ? "hidden" : "visible");
-				clsTemplateParser clsTemplateParser2 = new clsTemplateParser(Path.Combine(Intro.TemplateIntroTemplate.WorkPath, Intro.TemplateIntroTemplate.TemplateFile));
+				imagePath = Settings.DirSiteMedia + "/" + Intro.IntroImage.FileName;
+				buttonVisibility = !Intro.SkipButton ? "hidden" : "visible";
+				clsTemplateParser parser = new clsTemplateParser(Path.Combine(Intro.TemplateIntroTemplate.WorkPath, Intro.TemplateIntroTemplate.TemplateFile));
 				if (Intro.Type != "hacker-Image")
 				{
-					empty11 = "<!-- Image -->";
-					clsTemplateParser2.ReplaceDynPlaceHolder("$1", "Image", "imagescript", empty11);
+					imageScript = "<!-- Image -->";
+					parser.ReplaceDynPlaceHolder("$1", "Image", "imagescript", imageScript);
 				}
 				foreach (clsDynamicField item in Intro.IntroText.DynamicField)
 				{
 					// The imagescript field is skipped here so the "<!-- Image -->" value set
 					// above is not overwritten.
-					bool flag = true;
+					bool replace = true;
 					if (Intro.Type != "hacker-Image" && item.Name == "imagescript")
 					{
-						flag = false;
+						replace = false;
 					}
-					if (flag)
+					if (replace)
 					{
 						// Field values are tag-translated first, then converted to UTF-8 hex for
 						// the page.
-						string replaceStringSource = Translator.TryTagTranslation(item.Value);
-						replaceStringSource = TextFormatter.ConvertString2Utf8Hex_UTF8(replaceStringSource);
-						clsTemplateParser2.ReplaceDynPlaceHolder("$1", "Image", item.Name, replaceStringSource);
+						string value = Translator.TryTagTranslation(item.Value);
+						value = TextFormatter.ConvertString2Utf8Hex_UTF8(value);
+						parser.ReplaceDynPlaceHolder("$1", "Image", item.Name, value);
 					}
 				}
-				clsTemplateParser2.ReplacePlaceHolder("$CustomTitle$", empty);
-				clsTemplateParser2.ReplacePlaceHolder("$INTRO_BACKGROUND_COLOR$", empty3);
-				clsTemplateParser2.ReplacePlaceHolder("$textColor$", empty4);
-				clsTemplateParser2.ReplacePlaceHolder("$lucidaConsoleVar$", empty5);
-				clsTemplateParser2.ReplacePlaceHolder("$SITE_FILE_NAME$", empty2);
-				clsTemplateParser2.ReplacePlaceHolder("$INTRO_SOUND$", empty6);
-				clsTemplateParser2.ReplacePlaceHolder("$jumpTime$", empty7);
-				clsTemplateParser2.ReplacePlaceHolder("$hakerShortAnim$", empty8);
-				clsTemplateParser2.ReplacePlaceHolder("$PuzzleData$", empty10);
-				clsTemplateParser2.ReplacePlaceHolder("$IMAGE_SCRIPT$", empty11);
-				clsTemplateParser2.ReplacePlaceHolder("$imagePath$", empty12);
-				clsTemplateParser2.ReplacePlaceHolder("$INPUT_BUTTON_VISIBILITY$", empty13);
-				clsTemplateParser2.ReplacePlaceHolder("$htmlPages$", fileName + GetIntroScriptHeader() + text2);
-				foreach (clsFileNames fileName2 in Intro.TemplateIntroTemplate.FileNames)
+				parser.ReplacePlaceHolder("$CustomTitle$", customTitle);
+				parser.ReplacePlaceHolder("$INTRO_BACKGROUND_COLOR$", backgroundColor);
+				parser.ReplacePlaceHolder("$textColor$", textColor);
+				parser.ReplacePlaceHolder("$lucidaConsoleVar$", fontName);
+				parser.ReplacePlaceHolder("$SITE_FILE_NAME$", siteFileName);
+				parser.ReplacePlaceHolder("$INTRO_SOUND$", introSound);
+				parser.ReplacePlaceHolder("$jumpTime$", jumpTime);
+				parser.ReplacePlaceHolder("$hakerShortAnim$", shortAnim);
+				parser.ReplacePlaceHolder("$PuzzleData$", puzzleData);
+				parser.ReplacePlaceHolder("$IMAGE_SCRIPT$", imageScript);
+				parser.ReplacePlaceHolder("$imagePath$", imagePath);
+				parser.ReplacePlaceHolder("$INPUT_BUTTON_VISIBILITY$", buttonVisibility);
+				parser.ReplacePlaceHolder("$htmlPages$", fileName + GetIntroScriptHeader() + pageScript);
+				foreach (clsFileNames file in Intro.TemplateIntroTemplate.FileNames)
 				{
-					clsTemplateParser2.ReplacePlaceHolder(fileName2.TemplateTag, Settings.DirSiteMedia + "/" + fileName2.FileName);
+					parser.ReplacePlaceHolder(file.TemplateTag, Settings.DirSiteMedia + "/" + file.FileName);
 				}
-				empty9 = clsTemplateParser2.GeneratedContent;
+				html = parser.GeneratedContent;
 				if (createEmpty)
 				{
-					empty9 = TextFormatter.ProcessedJsScriptCode(empty9);
+					html = TextFormatter.ProcessedJsScriptCode(html);
 				}
 				// This writes index.html in the site root and replaces any existing file.
-				File.WriteAllText(Path.Combine(rootFolder, "index.html"), empty9);
+				File.WriteAllText(Path.Combine(rootFolder, "index.html"), html);
 			}
 		}
 		catch (Exception ex)
