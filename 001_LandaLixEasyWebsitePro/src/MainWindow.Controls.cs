@@ -26,7 +26,7 @@ namespace LandaLix.EasyWebsitePro
         /// runs sbDummy_Completed. The other storyboards can only be reached through their resource
         /// keys.
         /// </summary>
-        internal Storyboard fadeStoryboard;
+        internal Storyboard sbDummy;
         /// <summary>
         /// This is the window's Content. Children are added in order, so later children draw above
         /// earlier ones and get mouse hits first unless a ZIndex is set.
@@ -42,28 +42,28 @@ namespace LandaLix.EasyWebsitePro
         internal MediaElement MusicPlayer;
         internal TransitionPresenter transitionPresenter;
         internal ContentControl contentHost;
-        internal Grid headerGrid;
-        internal Grid navigationGrid;
+        internal Grid gridCoupon;
+        internal Grid gridBuyNow;
         internal Border borderPanel;
-        internal Grid toolbarGrid;
-        internal Grid sideGrid;
-        internal Grid footerGrid;
-        internal Grid templatesGrid;
-        internal Grid layoutGrid;
-        internal Grid logoGrid;
-        internal Grid buttonGrid;
-        internal Grid contentGrid;
-        internal Grid introGrid;
+        internal Grid gridFreeWare;
+        internal Grid gridFreeTellAFriend;
+        internal Grid gridFWTellAFriendImg;
+        internal Grid gridFreeFacebook;
+        internal Grid gridFWFacebookImg;
+        internal Grid gridFreeUpgrade;
+        internal Grid gridFWUpgradeImg;
+        internal Grid gridFreeDonate;
+        internal Grid gridFWDonateImg;
         /// <summary>
         /// Click is attached with AddHandler so that Click events bubbling up from buttons inside
         /// the items reach listFreeware_Click.
         /// </summary>
-        internal ListBox templateListBox;
-        internal ListBoxItem listItemTemplates;
-        internal ListBoxItem listItemLayout;
-        internal ListBoxItem listItemLogo;
-        internal ListBoxItem listItemButton;
-        internal ComboBox themeComboBox;
+        internal ListBox listFreeware;
+        internal ListBoxItem listItemTellAFriend;
+        internal ListBoxItem listItemFacebook;
+        internal ListBoxItem listItemUpgrade;
+        internal ListBoxItem listItemDonate;
+        internal ComboBox cboFreeware;
         /// <summary>
         /// This is the only combo item without a Selected handler. Choosing it raises only
         /// cboFreeware_SelectionChanged.
@@ -74,14 +74,11 @@ namespace LandaLix.EasyWebsitePro
         internal ComboBoxItem comboItemFourth;
         internal ComboBoxItem comboItemFifth;
         internal Menu mainMenu;
-        /// <summary>
-        /// Names in this menu do not match their handlers. This item runs RecentProjects_Click.
-        /// </summary>
-        internal MenuItem menuFile;
-        internal MenuItem menuEdit;
-        internal MenuItem menuView;
-        internal MenuItem menuInsert;
-        internal MenuItem menuTools;
+        internal MenuItem menuRecentProjects;
+        internal MenuItem menuProjectProperties;
+        internal MenuItem menuDownloadTemplates;
+        internal MenuItem menuAddTemplates;
+        internal MenuItem menuSaveStructure;
         internal MenuItem LanguageMenu;
         internal MenuItem LanguageItemA;
         internal MenuItem LanguageItemB;
@@ -90,9 +87,9 @@ namespace LandaLix.EasyWebsitePro
         /// </summary>
         internal MenuItem LanguageItemD;
         internal MenuItem LanguageItemC;
-        internal MenuItem menuLanguage;
+        internal MenuItem menuProperties;
         /// <summary>
-        /// The parent of the help, tutorial and support items. menuRedo and menuPaste inside it are
+        /// The parent of the help, tutorial and support items. menuTutorials and menuSupport inside it are
         /// submenus, not commands.
         /// </summary>
         internal MenuItem menuUpdate;
@@ -108,13 +105,13 @@ namespace LandaLix.EasyWebsitePro
         /// miHelpIntro_Click runs when this item is clicked.
         /// </summary>
         internal MenuItem menuUndo;
-        internal MenuItem menuRedo;
+        internal MenuItem menuTutorials;
         /// <summary>
         /// Shares miTutFirstSteps_Click with menuNewProject.
         /// </summary>
         internal MenuItem menuCut;
         internal MenuItem menuCopy;
-        internal MenuItem menuPaste;
+        internal MenuItem menuSupport;
         internal MenuItem menuDelete;
         internal MenuItem menuSelectAll;
         internal MenuItem menuFind;
@@ -133,20 +130,20 @@ namespace LandaLix.EasyWebsitePro
         internal MenuItem menuAbout;
         internal MenuItem menuCheckUpdates;
         internal MenuItem menuLicense;
-        internal MenuItem menuSupport;
+        internal MenuItem menuHowToUploadTemplates;
         internal MenuItem menuWebsite;
         internal MenuItem menuForum;
-        internal MenuItem menuTutorial;
+        internal MenuItem menuDebug;
         internal MenuItem menuSample;
-        internal MenuItem menuExample;
-        internal MenuItem menuTemplate;
-        internal MenuItem menuLayout;
-        internal MenuItem menuButton;
-        internal MenuItem menuLogo;
-        internal MenuItem menuContent;
-        internal MenuItem PraxisLicenseItem;
-        internal MenuItem LicenseMenu;
-        internal MenuItem menuCreate;
+        internal MenuItem menuEdition;
+        internal MenuItem menuVersionTrial;
+        internal MenuItem menuVersionLite;
+        internal MenuItem menuVersionPrivate;
+        internal MenuItem menuVersionPremium;
+        internal MenuItem menuVersionUnlimited;
+        internal MenuItem menuLicence;
+        internal MenuItem menuSEPCPraxis;
+        internal MenuItem menuLanguages;
         internal MenuItem menuBrowser;
         internal MenuItem menuImport;
         internal MenuItem menuFonts;
@@ -154,11 +151,11 @@ namespace LandaLix.EasyWebsitePro
         internal MenuItem menuMedia;
         internal Grid gridDetailA;
         internal Grid gridDetailB;
-        internal Image imagePreview;
-        internal Grid gridPreview;
-        internal Image imageThumbnail;
-        internal Grid gridThumbnail;
-        internal Image imageBanner;
+        internal Image imgToolBarNew;
+        internal Grid gridToolBarOpen;
+        internal Image imgToolBarOpen;
+        internal Grid gridToolBarSave;
+        internal Image imgToolBarSave;
         internal Grid gridBanner;
         /// <summary>
         /// No click handlers are attached to these buttons here.
@@ -210,19 +207,19 @@ namespace LandaLix.EasyWebsitePro
         internal Grid gridCaptionU;
         internal Grid gridCaptionV;
         internal Grid gridCaptionW;
-        internal Button startButton;
+        internal Button btnShowPreview;
         internal ContentControl startContent;
-        internal Button closeButton;
+        internal Button btnHidePreview;
         internal Label versionLabel;
-        internal Grid gridVersion;
+        internal Grid gridAWI;
         internal Label statusLabel;
         internal Image AwiNormalImage;
         /// <summary>
-        /// Only AwiNormalImage takes clicks. Hover is handled through gridVersion's enter and leave
+        /// Only AwiNormalImage takes clicks. Hover is handled through gridAWI's enter and leave
         /// events.
         /// </summary>
         internal Image AwiHoverImage;
-        internal Button cancelButton;
+        internal Button btnBrowser;
         internal Grid gridBrowser;
         /// <summary>
         /// Navigation in this browser runs webPreview_Navigated. The secondary browser runs
@@ -232,10 +229,10 @@ namespace LandaLix.EasyWebsitePro
         internal Grid gridBrowserSecondary;
         internal WebBrowser browserSecondary;
         /// <summary>
-        /// Holds continueButton, which is wired to btnRetryHelp_Click.
+        /// Holds btnRetryHelp, which is wired to btnRetryHelp_Click.
         /// </summary>
         internal Grid gridBrowserThird;
-        internal Button continueButton;
+        internal Button btnRetryHelp;
         internal Grid gridContinue;
         internal Image imageContinue;
         internal TextBlock instructionText;
@@ -273,9 +270,9 @@ namespace LandaLix.EasyWebsitePro
             startStoryboard.Completed += sbStart_Completed;
             Resources.Add("sbStart", startStoryboard);
 
-            fadeStoryboard = new Storyboard();
-            fadeStoryboard.Completed += sbDummy_Completed;
-            Resources.Add("sbDummy", fadeStoryboard);
+            sbDummy = new Storyboard();
+            sbDummy.Completed += sbDummy_Completed;
+            Resources.Add("sbDummy", sbDummy);
 
             // Main grid and background
             mainGrid = new Grid();
@@ -296,13 +293,13 @@ namespace LandaLix.EasyWebsitePro
             contentHost = new ContentControl();
             mainGrid.Children.Add(contentHost);
 
-            headerGrid = new Grid();
-            headerGrid.MouseDown += gridCoupon_MouseDown;
-            mainGrid.Children.Add(headerGrid);
+            gridCoupon = new Grid();
+            gridCoupon.MouseDown += gridCoupon_MouseDown;
+            mainGrid.Children.Add(gridCoupon);
 
-            navigationGrid = new Grid();
-            navigationGrid.MouseDown += btnBuyNow_Click;
-            mainGrid.Children.Add(navigationGrid);
+            gridBuyNow = new Grid();
+            gridBuyNow.MouseDown += btnBuyNow_Click;
+            mainGrid.Children.Add(gridBuyNow);
 
             // Freeware panel
             borderPanel = new Border();
@@ -310,103 +307,103 @@ namespace LandaLix.EasyWebsitePro
             borderPanel.MouseLeave += borderFreeware_MouseLeave;
             mainGrid.Children.Add(borderPanel);
 
-            toolbarGrid = new Grid();
-            toolbarGrid.MouseLeave += gridFreeWare_MouseLeave;
-            toolbarGrid.MouseEnter += gridFreeWare_MouseEnter;
-            borderPanel.Child = toolbarGrid;
+            gridFreeWare = new Grid();
+            gridFreeWare.MouseLeave += gridFreeWare_MouseLeave;
+            gridFreeWare.MouseEnter += gridFreeWare_MouseEnter;
+            borderPanel.Child = gridFreeWare;
 
-            sideGrid = new Grid();
-            sideGrid.MouseDown += gridFreeTellAFriend_MouseDown;
-            sideGrid.MouseEnter += gridFreeTellAFriend_MouseEnter;
-            sideGrid.MouseLeave += gridFreeTellAFriend_MouseLeave;
-            toolbarGrid.Children.Add(sideGrid);
+            gridFreeTellAFriend = new Grid();
+            gridFreeTellAFriend.MouseDown += gridFreeTellAFriend_MouseDown;
+            gridFreeTellAFriend.MouseEnter += gridFreeTellAFriend_MouseEnter;
+            gridFreeTellAFriend.MouseLeave += gridFreeTellAFriend_MouseLeave;
+            gridFreeWare.Children.Add(gridFreeTellAFriend);
 
-            footerGrid = new Grid();
-            footerGrid.MouseEnter += gridFWTellAFriendImg_MouseEnter;
-            footerGrid.MouseLeave += gridFWTellAFriendImg_MouseLeave;
-            sideGrid.Children.Add(footerGrid);
+            gridFWTellAFriendImg = new Grid();
+            gridFWTellAFriendImg.MouseEnter += gridFWTellAFriendImg_MouseEnter;
+            gridFWTellAFriendImg.MouseLeave += gridFWTellAFriendImg_MouseLeave;
+            gridFreeTellAFriend.Children.Add(gridFWTellAFriendImg);
 
-            templatesGrid = new Grid();
-            templatesGrid.MouseDown += gridFreeFacebook_MouseDown;
-            templatesGrid.MouseEnter += gridFreeFacebook_MouseEnter;
-            templatesGrid.MouseLeave += gridFreeFacebook_MouseLeave;
-            toolbarGrid.Children.Add(templatesGrid);
+            gridFreeFacebook = new Grid();
+            gridFreeFacebook.MouseDown += gridFreeFacebook_MouseDown;
+            gridFreeFacebook.MouseEnter += gridFreeFacebook_MouseEnter;
+            gridFreeFacebook.MouseLeave += gridFreeFacebook_MouseLeave;
+            gridFreeWare.Children.Add(gridFreeFacebook);
 
-            layoutGrid = new Grid();
-            layoutGrid.MouseEnter += gridFWFacebookImg_MouseEnter;
-            layoutGrid.MouseLeave += gridFWFacebookImg_MouseLeave;
-            templatesGrid.Children.Add(layoutGrid);
+            gridFWFacebookImg = new Grid();
+            gridFWFacebookImg.MouseEnter += gridFWFacebookImg_MouseEnter;
+            gridFWFacebookImg.MouseLeave += gridFWFacebookImg_MouseLeave;
+            gridFreeFacebook.Children.Add(gridFWFacebookImg);
 
-            logoGrid = new Grid();
-            logoGrid.MouseDown += gridFreeUpgrade_MouseDown;
-            logoGrid.MouseEnter += gridFreeUpgrade_MouseEnter;
-            logoGrid.MouseLeave += gridFreeUpgrade_MouseLeave;
-            toolbarGrid.Children.Add(logoGrid);
+            gridFreeUpgrade = new Grid();
+            gridFreeUpgrade.MouseDown += gridFreeUpgrade_MouseDown;
+            gridFreeUpgrade.MouseEnter += gridFreeUpgrade_MouseEnter;
+            gridFreeUpgrade.MouseLeave += gridFreeUpgrade_MouseLeave;
+            gridFreeWare.Children.Add(gridFreeUpgrade);
 
-            buttonGrid = new Grid();
-            buttonGrid.MouseEnter += gridFWUpgradeImg_MouseEnter;
-            buttonGrid.MouseLeave += gridFWUpgradeImg_MouseLeave;
-            logoGrid.Children.Add(buttonGrid);
+            gridFWUpgradeImg = new Grid();
+            gridFWUpgradeImg.MouseEnter += gridFWUpgradeImg_MouseEnter;
+            gridFWUpgradeImg.MouseLeave += gridFWUpgradeImg_MouseLeave;
+            gridFreeUpgrade.Children.Add(gridFWUpgradeImg);
 
-            contentGrid = new Grid();
-            contentGrid.MouseDown += gridFreeDonate_MouseDown;
-            contentGrid.MouseEnter += gridFreeDonate_MouseEnter;
-            contentGrid.MouseLeave += gridFreeDonate_MouseLeave;
-            toolbarGrid.Children.Add(contentGrid);
+            gridFreeDonate = new Grid();
+            gridFreeDonate.MouseDown += gridFreeDonate_MouseDown;
+            gridFreeDonate.MouseEnter += gridFreeDonate_MouseEnter;
+            gridFreeDonate.MouseLeave += gridFreeDonate_MouseLeave;
+            gridFreeWare.Children.Add(gridFreeDonate);
 
-            introGrid = new Grid();
-            introGrid.MouseEnter += gridFWDonateImg_MouseEnter;
-            introGrid.MouseLeave += gridFWDonateImg_MouseLeave;
-            contentGrid.Children.Add(introGrid);
+            gridFWDonateImg = new Grid();
+            gridFWDonateImg.MouseEnter += gridFWDonateImg_MouseEnter;
+            gridFWDonateImg.MouseLeave += gridFWDonateImg_MouseLeave;
+            gridFreeDonate.Children.Add(gridFWDonateImg);
 
-            templateListBox = new ListBox();
-            templateListBox.MouseLeave += listFreeware_MouseLeave;
-            templateListBox.MouseEnter += listFreeware_MouseEnter;
-            templateListBox.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(listFreeware_Click));
-            templateListBox.MouseDown += listFreeware_MouseDown;
-            templateListBox.MouseDoubleClick += listFreeware_MouseDoubleClick;
-            templateListBox.SelectionChanged += listFreeware_SelectionChanged_1;
-            toolbarGrid.Children.Add(templateListBox);
+            listFreeware = new ListBox();
+            listFreeware.MouseLeave += listFreeware_MouseLeave;
+            listFreeware.MouseEnter += listFreeware_MouseEnter;
+            listFreeware.AddHandler(ButtonBase.ClickEvent, new RoutedEventHandler(listFreeware_Click));
+            listFreeware.MouseDown += listFreeware_MouseDown;
+            listFreeware.MouseDoubleClick += listFreeware_MouseDoubleClick;
+            listFreeware.SelectionChanged += listFreeware_SelectionChanged_1;
+            gridFreeWare.Children.Add(listFreeware);
 
-            listItemTemplates = new ListBoxItem();
-            listItemTemplates.MouseDown += li_fwTell_MouseDown;
-            templateListBox.Items.Add(listItemTemplates);
+            listItemTellAFriend = new ListBoxItem();
+            listItemTellAFriend.MouseDown += li_fwTell_MouseDown;
+            listFreeware.Items.Add(listItemTellAFriend);
 
-            listItemLayout = new ListBoxItem();
-            listItemLayout.MouseDown += li_fwFacebook_MouseDown;
-            templateListBox.Items.Add(listItemLayout);
+            listItemFacebook = new ListBoxItem();
+            listItemFacebook.MouseDown += li_fwFacebook_MouseDown;
+            listFreeware.Items.Add(listItemFacebook);
 
-            listItemLogo = new ListBoxItem();
-            listItemLogo.MouseDown += li_fwUpgrade_MouseDown;
-            templateListBox.Items.Add(listItemLogo);
+            listItemUpgrade = new ListBoxItem();
+            listItemUpgrade.MouseDown += li_fwUpgrade_MouseDown;
+            listFreeware.Items.Add(listItemUpgrade);
 
-            listItemButton = new ListBoxItem();
-            listItemButton.MouseDown += li_fwDonate_MouseDown;
-            templateListBox.Items.Add(listItemButton);
+            listItemDonate = new ListBoxItem();
+            listItemDonate.MouseDown += li_fwDonate_MouseDown;
+            listFreeware.Items.Add(listItemDonate);
 
-            themeComboBox = new ComboBox();
-            themeComboBox.SelectionChanged += cboFreeware_SelectionChanged;
-            toolbarGrid.Children.Add(themeComboBox);
+            cboFreeware = new ComboBox();
+            cboFreeware.SelectionChanged += cboFreeware_SelectionChanged;
+            gridFreeWare.Children.Add(cboFreeware);
 
             comboItemFirst = new ComboBoxItem();
-            themeComboBox.Items.Add(comboItemFirst);
+            cboFreeware.Items.Add(comboItemFirst);
 
             comboItemSecond = new ComboBoxItem();
             comboItemSecond.Selected += cbi_fwTell_Selected;
             comboItemSecond.MouseDown += cbi_fwTell_MouseDown;
-            themeComboBox.Items.Add(comboItemSecond);
+            cboFreeware.Items.Add(comboItemSecond);
 
             comboItemThird = new ComboBoxItem();
             comboItemThird.Selected += cbi_fwFacebook_Selected;
-            themeComboBox.Items.Add(comboItemThird);
+            cboFreeware.Items.Add(comboItemThird);
 
             comboItemFourth = new ComboBoxItem();
             comboItemFourth.Selected += cbi_fwUpgrade_Selected;
-            themeComboBox.Items.Add(comboItemFourth);
+            cboFreeware.Items.Add(comboItemFourth);
 
             comboItemFifth = new ComboBoxItem();
             comboItemFifth.Selected += cbi_fwDonate_Selected;
-            themeComboBox.Items.Add(comboItemFifth);
+            cboFreeware.Items.Add(comboItemFifth);
 
             // Main menu
             mainMenu = new Menu();
@@ -424,9 +421,9 @@ namespace LandaLix.EasyWebsitePro
             openProjectMenuItem.Click += OpenProject_Click;
             projectMenuItem.Items.Add(openProjectMenuItem);
 
-            menuFile = new MenuItem();
-            menuFile.Click += RecentProjects_Click;
-            projectMenuItem.Items.Add(menuFile);
+            menuRecentProjects = new MenuItem();
+            menuRecentProjects.Click += RecentProjects_Click;
+            projectMenuItem.Items.Add(menuRecentProjects);
 
             MenuItem saveProjectMenuItem = new MenuItem();
             saveProjectMenuItem.Click += SaveProject_Click;
@@ -436,21 +433,21 @@ namespace LandaLix.EasyWebsitePro
             saveAsProjectMenuItem.Click += SaveAsProject_Click;
             projectMenuItem.Items.Add(saveAsProjectMenuItem);
 
-            menuEdit = new MenuItem();
-            menuEdit.Click += mnuProjectProperties_Click;
-            projectMenuItem.Items.Add(menuEdit);
+            menuProjectProperties = new MenuItem();
+            menuProjectProperties.Click += mnuProjectProperties_Click;
+            projectMenuItem.Items.Add(menuProjectProperties);
 
-            menuView = new MenuItem();
-            menuView.Click += miDownloadTemplates_Click;
-            projectMenuItem.Items.Add(menuView);
+            menuDownloadTemplates = new MenuItem();
+            menuDownloadTemplates.Click += miDownloadTemplates_Click;
+            projectMenuItem.Items.Add(menuDownloadTemplates);
 
-            menuInsert = new MenuItem();
-            menuInsert.Click += miAddTemplates_Click;
-            projectMenuItem.Items.Add(menuInsert);
+            menuAddTemplates = new MenuItem();
+            menuAddTemplates.Click += miAddTemplates_Click;
+            projectMenuItem.Items.Add(menuAddTemplates);
 
-            menuTools = new MenuItem();
-            menuTools.Click += miSaveStructure_Click;
-            projectMenuItem.Items.Add(menuTools);
+            menuSaveStructure = new MenuItem();
+            menuSaveStructure.Click += miSaveStructure_Click;
+            projectMenuItem.Items.Add(menuSaveStructure);
 
             MenuItem browserMenuItem = new MenuItem();
             browserMenuItem.Click += MenuBrowser_Click;
@@ -484,9 +481,9 @@ namespace LandaLix.EasyWebsitePro
             LanguageItemC.Click += miLangEs_Click;
             LanguageMenu.Items.Add(LanguageItemC);
 
-            menuLanguage = new MenuItem();
-            menuLanguage.Click += mnuProperties_Click;
-            mainMenu.Items.Add(menuLanguage);
+            menuProperties = new MenuItem();
+            menuProperties.Click += mnuProperties_Click;
+            mainMenu.Items.Add(menuProperties);
 
             // Help menu
             menuUpdate = new MenuItem();
@@ -527,39 +524,39 @@ namespace LandaLix.EasyWebsitePro
             menuUndo.Click += miHelpIntro_Click;
             menuUpdate.Items.Add(menuUndo);
 
-            menuRedo = new MenuItem();
-            menuUpdate.Items.Add(menuRedo);
+            menuTutorials = new MenuItem();
+            menuUpdate.Items.Add(menuTutorials);
 
             menuCut = new MenuItem();
             menuCut.Click += miTutFirstSteps_Click;
-            menuRedo.Items.Add(menuCut);
+            menuTutorials.Items.Add(menuCut);
 
             menuCopy = new MenuItem();
             menuCopy.Click += miHelpFaq_Click;
-            menuRedo.Items.Add(menuCopy);
+            menuTutorials.Items.Add(menuCopy);
 
-            menuPaste = new MenuItem();
-            menuUpdate.Items.Add(menuPaste);
+            menuSupport = new MenuItem();
+            menuUpdate.Items.Add(menuSupport);
 
             menuDelete = new MenuItem();
             menuDelete.Click += miSupSupport_Click;
-            menuPaste.Items.Add(menuDelete);
+            menuSupport.Items.Add(menuDelete);
 
             menuSelectAll = new MenuItem();
             menuSelectAll.Click += miSupContact_Click;
-            menuPaste.Items.Add(menuSelectAll);
+            menuSupport.Items.Add(menuSelectAll);
 
             menuFind = new MenuItem();
             menuFind.Click += miSupBug_Click;
-            menuPaste.Items.Add(menuFind);
+            menuSupport.Items.Add(menuFind);
 
             menuReplace = new MenuItem();
             menuReplace.Click += miSupFunction_Click;
-            menuPaste.Items.Add(menuReplace);
+            menuSupport.Items.Add(menuReplace);
 
             menuZoomIn = new MenuItem();
             menuZoomIn.Click += miSupFeedback_Click;
-            menuPaste.Items.Add(menuZoomIn);
+            menuSupport.Items.Add(menuZoomIn);
 
             menuZoomOut = new MenuItem();
             menuZoomOut.Click += miHelpIndex_Click;
@@ -613,9 +610,9 @@ namespace LandaLix.EasyWebsitePro
             menuLicense.Click += miHowToCreateEditor_Click;
             menuUpdate.Items.Add(menuLicense);
 
-            menuSupport = new MenuItem();
-            menuSupport.Click += miHowToUploadTemplates_Click;
-            menuUpdate.Items.Add(menuSupport);
+            menuHowToUploadTemplates = new MenuItem();
+            menuHowToUploadTemplates.Click += miHowToUploadTemplates_Click;
+            menuUpdate.Items.Add(menuHowToUploadTemplates);
 
             menuWebsite = new MenuItem();
             menuWebsite.Click += miHelpUpdates_Click;
@@ -626,65 +623,65 @@ namespace LandaLix.EasyWebsitePro
             menuUpdate.Items.Add(menuForum);
 
             // Debug menu
-            menuTutorial = new MenuItem();
-            mainMenu.Items.Add(menuTutorial);
+            menuDebug = new MenuItem();
+            mainMenu.Items.Add(menuDebug);
 
             menuSample = new MenuItem();
             menuSample.Click += loadEwp4Template_Click;
-            menuTutorial.Items.Add(menuSample);
+            menuDebug.Items.Add(menuSample);
 
-            menuExample = new MenuItem();
-            menuTutorial.Items.Add(menuExample);
+            menuEdition = new MenuItem();
+            menuDebug.Items.Add(menuEdition);
 
-            menuTemplate = new MenuItem();
-            menuTemplate.Click += miVersionTrial_Click;
-            menuExample.Items.Add(menuTemplate);
+            menuVersionTrial = new MenuItem();
+            menuVersionTrial.Click += miVersionTrial_Click;
+            menuEdition.Items.Add(menuVersionTrial);
 
-            menuLayout = new MenuItem();
-            menuLayout.Click += miVersionLite_Click;
-            menuExample.Items.Add(menuLayout);
+            menuVersionLite = new MenuItem();
+            menuVersionLite.Click += miVersionLite_Click;
+            menuEdition.Items.Add(menuVersionLite);
 
-            menuButton = new MenuItem();
-            menuButton.Click += miVersionPrivate_Click;
-            menuExample.Items.Add(menuButton);
+            menuVersionPrivate = new MenuItem();
+            menuVersionPrivate.Click += miVersionPrivate_Click;
+            menuEdition.Items.Add(menuVersionPrivate);
 
-            menuLogo = new MenuItem();
-            menuLogo.Click += miVersionPremium_Click;
-            menuExample.Items.Add(menuLogo);
+            menuVersionPremium = new MenuItem();
+            menuVersionPremium.Click += miVersionPremium_Click;
+            menuEdition.Items.Add(menuVersionPremium);
 
-            menuContent = new MenuItem();
-            menuContent.Click += miVersionUnlimited_Click;
-            menuExample.Items.Add(menuContent);
+            menuVersionUnlimited = new MenuItem();
+            menuVersionUnlimited.Click += miVersionUnlimited_Click;
+            menuEdition.Items.Add(menuVersionUnlimited);
 
-            PraxisLicenseItem = new MenuItem();
-            menuTutorial.Items.Add(PraxisLicenseItem);
+            menuLicence = new MenuItem();
+            menuDebug.Items.Add(menuLicence);
 
-            LicenseMenu = new MenuItem();
-            LicenseMenu.Click += miSEPCPraxis_Click;
-            PraxisLicenseItem.Items.Add(LicenseMenu);
+            menuSEPCPraxis = new MenuItem();
+            menuSEPCPraxis.Click += miSEPCPraxis_Click;
+            menuLicence.Items.Add(menuSEPCPraxis);
 
-            menuCreate = new MenuItem();
-            menuTutorial.Items.Add(menuCreate);
+            menuLanguages = new MenuItem();
+            menuDebug.Items.Add(menuLanguages);
 
             menuBrowser = new MenuItem();
             menuBrowser.Click += miLngGenRegKeys_Click;
-            menuCreate.Items.Add(menuBrowser);
+            menuLanguages.Items.Add(menuBrowser);
 
             menuImport = new MenuItem();
             menuImport.Click += miLngExportCsv_Click;
-            menuCreate.Items.Add(menuImport);
+            menuLanguages.Items.Add(menuImport);
 
             menuFonts = new MenuItem();
             menuFonts.Click += miLngImportCsv_Click;
-            menuCreate.Items.Add(menuFonts);
+            menuLanguages.Items.Add(menuFonts);
 
             menuColors = new MenuItem();
             menuColors.Click += projTemplInfo_Click;
-            menuTutorial.Items.Add(menuColors);
+            menuDebug.Items.Add(menuColors);
 
             menuMedia = new MenuItem();
             menuMedia.Click += miHideDebug_Click;
-            menuTutorial.Items.Add(menuMedia);
+            menuDebug.Items.Add(menuMedia);
 
             // Toolbar
             gridDetailA = new Grid();
@@ -695,27 +692,27 @@ namespace LandaLix.EasyWebsitePro
             gridDetailB.MouseLeave += gridToolBarNew_MouseLeave;
             gridDetailA.Children.Add(gridDetailB);
 
-            imagePreview = new Image();
-            imagePreview.MouseDown += toolbarNew_MouseDown;
-            gridDetailB.Children.Add(imagePreview);
+            imgToolBarNew = new Image();
+            imgToolBarNew.MouseDown += toolbarNew_MouseDown;
+            gridDetailB.Children.Add(imgToolBarNew);
 
-            gridPreview = new Grid();
-            gridPreview.MouseEnter += gridToolBarOpen_MouseEnter;
-            gridPreview.MouseLeave += gridToolBarOpen_MouseLeave;
-            gridDetailA.Children.Add(gridPreview);
+            gridToolBarOpen = new Grid();
+            gridToolBarOpen.MouseEnter += gridToolBarOpen_MouseEnter;
+            gridToolBarOpen.MouseLeave += gridToolBarOpen_MouseLeave;
+            gridDetailA.Children.Add(gridToolBarOpen);
 
-            imageThumbnail = new Image();
-            imageThumbnail.MouseDown += toolbarOpen_MouseDown;
-            gridPreview.Children.Add(imageThumbnail);
+            imgToolBarOpen = new Image();
+            imgToolBarOpen.MouseDown += toolbarOpen_MouseDown;
+            gridToolBarOpen.Children.Add(imgToolBarOpen);
 
-            gridThumbnail = new Grid();
-            gridThumbnail.MouseEnter += gridToolBarSave_MouseEnter;
-            gridThumbnail.MouseLeave += gridToolBarSave_MouseLeave;
-            gridDetailA.Children.Add(gridThumbnail);
+            gridToolBarSave = new Grid();
+            gridToolBarSave.MouseEnter += gridToolBarSave_MouseEnter;
+            gridToolBarSave.MouseLeave += gridToolBarSave_MouseLeave;
+            gridDetailA.Children.Add(gridToolBarSave);
 
-            imageBanner = new Image();
-            imageBanner.MouseDown += toolbarSave_MouseDown;
-            gridThumbnail.Children.Add(imageBanner);
+            imgToolBarSave = new Image();
+            imgToolBarSave.MouseDown += toolbarSave_MouseDown;
+            gridToolBarSave.Children.Add(imgToolBarSave);
 
             // Navigation buttons
             gridBanner = new Grid();
@@ -854,39 +851,39 @@ namespace LandaLix.EasyWebsitePro
             mainGrid.Children.Add(gridCaptionW);
 
             // Preview
-            startButton = new Button();
-            startButton.Click += btnShowPreview_Click;
-            mainGrid.Children.Add(startButton);
+            btnShowPreview = new Button();
+            btnShowPreview.Click += btnShowPreview_Click;
+            mainGrid.Children.Add(btnShowPreview);
 
             startContent = new ContentControl();
             mainGrid.Children.Add(startContent);
 
-            closeButton = new Button();
-            closeButton.Click += btnHidePreview_Click;
-            mainGrid.Children.Add(closeButton);
+            btnHidePreview = new Button();
+            btnHidePreview.Click += btnHidePreview_Click;
+            mainGrid.Children.Add(btnHidePreview);
 
             versionLabel = new Label();
             mainGrid.Children.Add(versionLabel);
 
-            gridVersion = new Grid();
-            gridVersion.MouseEnter += gridAWI_MouseEnter;
-            gridVersion.MouseLeave += gridAWI_MouseLeave;
-            mainGrid.Children.Add(gridVersion);
+            gridAWI = new Grid();
+            gridAWI.MouseEnter += gridAWI_MouseEnter;
+            gridAWI.MouseLeave += gridAWI_MouseLeave;
+            mainGrid.Children.Add(gridAWI);
 
             statusLabel = new Label();
-            gridVersion.Children.Add(statusLabel);
+            gridAWI.Children.Add(statusLabel);
 
             AwiNormalImage = new Image();
             AwiNormalImage.MouseDown += imgAWI_MouseDown;
-            gridVersion.Children.Add(AwiNormalImage);
+            gridAWI.Children.Add(AwiNormalImage);
 
             AwiHoverImage = new Image();
-            gridVersion.Children.Add(AwiHoverImage);
+            gridAWI.Children.Add(AwiHoverImage);
 
             // Browsers
-            cancelButton = new Button();
-            cancelButton.Click += btnBrowser_Click;
-            mainGrid.Children.Add(cancelButton);
+            btnBrowser = new Button();
+            btnBrowser.Click += btnBrowser_Click;
+            mainGrid.Children.Add(btnBrowser);
 
             gridBrowser = new Grid();
             mainGrid.Children.Add(gridBrowser);
@@ -905,9 +902,9 @@ namespace LandaLix.EasyWebsitePro
             gridBrowserThird = new Grid();
             mainGrid.Children.Add(gridBrowserThird);
 
-            continueButton = new Button();
-            continueButton.Click += btnRetryHelp_Click;
-            gridBrowserThird.Children.Add(continueButton);
+            btnRetryHelp = new Button();
+            btnRetryHelp.Click += btnRetryHelp_Click;
+            gridBrowserThird.Children.Add(btnRetryHelp);
 
             gridContinue = new Grid();
             gridBrowserThird.Children.Add(gridContinue);
@@ -940,38 +937,38 @@ namespace LandaLix.EasyWebsitePro
             // Row 0 is the menu; the rows below hold these elements.
             UIElement[][] rows = { new UIElement[] { gridDetailA, borderPanel }, new UIElement[] { gridBanner },
                 new UIElement[] { transitionPresenter, contentHost, startContent, gridBrowser, gridBrowserSecondary, gridBrowserThird, gridInstruction },
-                new UIElement[] { gridFooterA, startButton, closeButton, cancelButton }, new UIElement[] { versionLabel, gridVersion } };
+                new UIElement[] { gridFooterA, btnShowPreview, btnHidePreview, btnBrowser }, new UIElement[] { versionLabel, gridAWI } };
             for (int i = 0; i < rows.Length; i++)
                 foreach (UIElement element in rows[i]) Grid.SetRow(element, i + 1);
             // Toolbar, freeware panel, navigation, start bar and its cells, status, retry panel: children side by side.
-            foreach (Grid grid in new[] { gridDetailA, toolbarGrid, gridBanner, gridFooterA, gridFooterB, gridFooterC, gridFooterD, gridFooterE, gridVersion, gridBrowserThird, gridContinue })
+            foreach (Grid grid in new[] { gridDetailA, gridFreeWare, gridBanner, gridFooterA, gridFooterB, gridFooterC, gridFooterD, gridFooterE, gridAWI, gridBrowserThird, gridContinue })
                 for (int i = 0; i < grid.Children.Count; i++)
                 {
                     grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
                     Grid.SetColumn(grid.Children[i], i);
                 }
             Grid.SetColumn(AwiHoverImage, 1); // the banner's normal and hover image share a cell
-            borderPanel.HorizontalAlignment = gridVersion.HorizontalAlignment = startButton.HorizontalAlignment = closeButton.HorizontalAlignment = cancelButton.HorizontalAlignment = HorizontalAlignment.Right;
+            borderPanel.HorizontalAlignment = gridAWI.HorizontalAlignment = btnShowPreview.HorizontalAlignment = btnHidePreview.HorizontalAlignment = btnBrowser.HorizontalAlignment = HorizontalAlignment.Right;
             gridBrowserThird.Background = SystemColors.WindowBrush; // the retry panel covers the view below it
-            foreach (UIElement element in new UIElement[] { gridBrowser, gridBrowserSecondary, gridBrowserThird, closeButton, cancelButton, AwiNormalImage })
+            foreach (UIElement element in new UIElement[] { gridBrowser, gridBrowserSecondary, gridBrowserThird, btnHidePreview, btnBrowser, AwiNormalImage })
                 element.Visibility = Visibility.Collapsed;
             // Blank placeholder art where a job needs to see or click an image.
             var blank = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("/LandaLix.EasyWebsitePro;component/resources/images/blank.png", System.UriKind.Relative));
-            foreach (Image image in new[] { imagePreview, imageThumbnail, imageBanner, imageFooterA, imageFooterB, imageFooterC, imageFooterD, AwiNormalImage, AwiHoverImage })
+            foreach (Image image in new[] { imgToolBarNew, imgToolBarOpen, imgToolBarSave, imageFooterA, imageFooterB, imageFooterC, imageFooterD, AwiNormalImage, AwiHoverImage })
             {
                 image.Source = blank;
                 image.Width = image.Height = 32;
             }
             // Coupon strip and buy-now in the toolbar row, the freeware entries' images: blank art too.
-            foreach (Grid grid in new[] { headerGrid, navigationGrid, footerGrid, layoutGrid, buttonGrid, introGrid })
+            foreach (Grid grid in new[] { gridCoupon, gridBuyNow, gridFWTellAFriendImg, gridFWFacebookImg, gridFWUpgradeImg, gridFWDonateImg })
             {
                 grid.Background = new ImageBrush(blank);
                 grid.Width = grid.Height = 32;
             }
-            Grid.SetRow(headerGrid, 1);
-            Grid.SetRow(navigationGrid, 1);
-            navigationGrid.Margin = new Thickness(80, 0, 0, 0);
-            themeComboBox.SelectedIndex = 0; // the freeware combo shows its caption
+            Grid.SetRow(gridCoupon, 1);
+            Grid.SetRow(gridBuyNow, 1);
+            gridBuyNow.Margin = new Thickness(80, 0, 0, 0);
+            cboFreeware.SelectedIndex = 0; // the freeware combo shows its caption
         }
     }
 }

@@ -102,7 +102,7 @@ namespace LandaLix.EasyWebsitePro
             try
             {
                 SetLicenseType(type);
-                foreach (MenuItem mi in menuExample.Items) mi.IsChecked = mi == item;
+                foreach (MenuItem mi in menuEdition.Items) mi.IsChecked = mi == item;
             }
             catch (Exception ex)
             {
@@ -110,13 +110,13 @@ namespace LandaLix.EasyWebsitePro
             }
         }
 
-        private void miVersionTrial_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Trial, menuTemplate);
-        private void miVersionLite_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Lite, menuLayout);
-        private void miVersionPrivate_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Private, menuButton);
-        private void miVersionPremium_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Premium, menuLogo);
-        private void miVersionUnlimited_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Unlimited, menuContent);
+        private void miVersionTrial_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Trial, menuVersionTrial);
+        private void miVersionLite_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Lite, menuVersionLite);
+        private void miVersionPrivate_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Private, menuVersionPrivate);
+        private void miVersionPremium_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Premium, menuVersionPremium);
+        private void miVersionUnlimited_Click(object sender, RoutedEventArgs e) => SetVersionItem(clsLicenseManager.LicenseType.Unlimited, menuVersionUnlimited);
 
-        private void miHideDebug_Click(object sender, RoutedEventArgs e) => menuTutorial.Visibility = Visibility.Collapsed;
+        private void miHideDebug_Click(object sender, RoutedEventArgs e) => menuDebug.Visibility = Visibility.Collapsed;
         #endregion
 
         #region Freeware panel
@@ -131,10 +131,10 @@ namespace LandaLix.EasyWebsitePro
         /// </summary>
         private void RunFreewareItem(object item)
         {
-            if (item == listItemTemplates) FreewareTellAFriend();
-            else if (item == listItemLayout) FreewareFacebook();
-            else if (item == listItemLogo) FreewareUpgrade();
-            else if (item == listItemButton) FreewareDonate();
+            if (item == listItemTellAFriend) FreewareTellAFriend();
+            else if (item == listItemFacebook) FreewareFacebook();
+            else if (item == listItemUpgrade) FreewareUpgrade();
+            else if (item == listItemDonate) FreewareDonate();
         }
 
         // Handled, so the click doesn't reach the panel's border as well.
@@ -155,19 +155,19 @@ namespace LandaLix.EasyWebsitePro
         // The first combo item is the caption: after a choice the combo shows it again.
         private void cboFreeware_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            if (themeComboBox.SelectedIndex != 0) themeComboBox.SelectedIndex = 0;
+            if (cboFreeware.SelectedIndex != 0) cboFreeware.SelectedIndex = 0;
         }
 
         // A chosen list item runs its action; the selection is cleared so it can be chosen again.
         private void listFreeware_SelectionChanged_1(object sender, SelectionChangedEventArgs e)
         {
-            if (templateListBox.SelectedItem == null) return;
-            RunFreewareItem(templateListBox.SelectedItem);
-            templateListBox.SelectedIndex = -1;
+            if (listFreeware.SelectedItem == null) return;
+            RunFreewareItem(listFreeware.SelectedItem);
+            listFreeware.SelectedIndex = -1;
         }
 
         // A button inside a list item runs that item's action.
-        private void listFreeware_Click(object sender, RoutedEventArgs e) => RunFreewareItem(ItemsControl.ContainerFromElement(templateListBox, e.OriginalSource as DependencyObject));
+        private void listFreeware_Click(object sender, RoutedEventArgs e) => RunFreewareItem(ItemsControl.ContainerFromElement(listFreeware, e.OriginalSource as DependencyObject));
 
         // Clicks in the list stay in the list (the border would open the free stuff page).
         private void listFreeware_MouseDown(object sender, MouseButtonEventArgs e) => e.Handled = true;
@@ -175,7 +175,7 @@ namespace LandaLix.EasyWebsitePro
 
         // The panel itself opens the free stuff page; leaving it closes the combo's list.
         private void borderFreeware_MouseDown(object sender, MouseButtonEventArgs e) => clsSystem.OpenFileExtern(Web.webpage_freestuff);
-        private void borderFreeware_MouseLeave(object sender, MouseEventArgs e) => themeComboBox.IsDropDownOpen = false;
+        private void borderFreeware_MouseLeave(object sender, MouseEventArgs e) => cboFreeware.IsDropDownOpen = false;
         #endregion
 
         #region Storyboards

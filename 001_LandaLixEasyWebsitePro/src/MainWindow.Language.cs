@@ -67,26 +67,26 @@ namespace LandaLix.EasyWebsitePro
             LanguageItemB.Header = GetLanguageName("de-DE");
             LanguageItemD.Header = GetLanguageName("it-IT");
             LanguageItemC.Header = GetLanguageName("es-ES");
-            menuLanguage.Header = Translator.GetRegTranslation("Properties");
+            menuProperties.Header = Translator.GetRegTranslation("Properties");
             // The separator at index 2 takes no text.
             SetMenuTexts(menuUpdate, "Help", "Purchase", "Activation", null, "First steps", "Help on layouts", "Help on logos",
                 "Help on the menu", "Help on the content", "Help on the intro", "Tutorials", "Support", "Help index", "Publisher downloads",
                 "Publisher homepage", "Easy Website Pro homepage", "Online help", "Product news", "Feedback", "Pricing",
                 "Templates homepage", "How to create a project", "How to create logos", "How to create intros",
                 "How to use the editor", "How to upload templates", "Updates", "About");
-            SetMenuTexts(menuRedo, "Tutorials", "First steps", "FAQ");
-            SetMenuTexts(menuPaste, "Support", "Support", "Contact", "Report a bug", "Request a function", "Feedback");
-            SetMenuTexts(menuTutorial, "Debug", "Load EWP4 template", "Edition", "Licence", "Languages", "Project template info", "Hide debug");
-            SetMenuTexts(menuExample, "Edition", "Trial", "Lite", "Private", "Premium", "Unlimited");
-            SetMenuTexts(PraxisLicenseItem, "Licence", "SE PC Praxis");
-            SetMenuTexts(menuCreate, "Languages", "Generate registry keys", "Export CSV", "Import CSV");
+            SetMenuTexts(menuTutorials, "Tutorials", "First steps", "FAQ");
+            SetMenuTexts(menuSupport, "Support", "Support", "Contact", "Report a bug", "Request a function", "Feedback");
+            SetMenuTexts(menuDebug, "Debug", "Load EWP4 template", "Edition", "Licence", "Languages", "Project template info", "Hide debug");
+            SetMenuTexts(menuEdition, "Edition", "Trial", "Lite", "Private", "Premium", "Unlimited");
+            SetMenuTexts(menuLicence, "Licence", "SE PC Praxis");
+            SetMenuTexts(menuLanguages, "Languages", "Generate registry keys", "Export CSV", "Import CSV");
 
             // Freeware panel: the list's items and the combo's items after its caption.
             string[] freeware = { "Tell a friend", "Facebook", "Upgrade", "Donate" };
             for (int i = 0; i < freeware.Length; i++)
             {
-                ((ContentControl)templateListBox.Items[i]).Content = Translator.GetRegTranslation(freeware[i]);
-                ((ContentControl)themeComboBox.Items[i + 1]).Content = Translator.GetRegTranslation(freeware[i]);
+                ((ContentControl)listFreeware.Items[i]).Content = Translator.GetRegTranslation(freeware[i]);
+                ((ContentControl)cboFreeware.Items[i + 1]).Content = Translator.GetRegTranslation(freeware[i]);
             }
             comboItemFirst.Content = Translator.GetRegTranslation("Freeware");
 
@@ -106,12 +106,12 @@ namespace LandaLix.EasyWebsitePro
             ((TextBlock)gridFooterD.Children[1]).Text = Translator.GetRegTranslation("Open");
             captionLabel.Content = Translator.GetRegTranslation("Video workshop");
 
-            startButton.Content = Translator.GetRegTranslation("Preview");
-            closeButton.Content = Translator.GetRegTranslation("Close preview");
+            btnShowPreview.Content = Translator.GetRegTranslation("Preview");
+            btnHidePreview.Content = Translator.GetRegTranslation("Close preview");
             versionLabel.Content = Translator.GetRegTranslation("Version") + " " + Assembly.GetExecutingAssembly().GetName().Version;
             statusLabel.Content = Translator.GetRegTranslation("Ready");
-            cancelButton.Content = Translator.GetRegTranslation("Close browser");
-            continueButton.Content = Translator.GetRegTranslation("Retry");
+            btnBrowser.Content = Translator.GetRegTranslation("Close browser");
+            btnRetryHelp.Content = Translator.GetRegTranslation("Retry");
             instructionText.Text = Translator.GetRegTranslation("The help needs a connection to the internet. Connect and click Retry.");
         }
 

@@ -63,7 +63,7 @@ namespace LandaLix.EasyWebsitePro
                 helpButton.Click += (s, a) => DoShowHelp(HelpTopic.None, HelpGroup.Help); // the help browser over the HelpView
 
                 // Opening the project menu builds its recent items.
-                ((MenuItem)menuFile.Parent).SubmenuOpened += MenuItem_Click;
+                ((MenuItem)menuRecentProjects.Parent).SubmenuOpened += MenuItem_Click;
 
                 LoadLanguages();
                 DisplayLanguageAndSelect(Translator.GetLanguageCode());
@@ -327,14 +327,14 @@ namespace LandaLix.EasyWebsitePro
         }
 
         /// <summary>
-        /// Shows a page in browserPrimary with the button that closes it (cancelButton or closeButton).
+        /// Shows a page in browserPrimary with the button that closes it (btnBrowser or btnHidePreview).
         /// </summary>
         private void ShowInBrowser(string file, Button closer)
         {
             CloseBrowsers();
             if (string.IsNullOrEmpty(file)) return;
             gridBrowser.Visibility = closer.Visibility = Visibility.Visible;
-            startButton.Visibility = Visibility.Collapsed;
+            btnShowPreview.Visibility = Visibility.Collapsed;
             browserPrimary.Navigate(new Uri(file));
         }
 
@@ -343,15 +343,15 @@ namespace LandaLix.EasyWebsitePro
         /// </summary>
         private void CloseBrowsers()
         {
-            foreach (UIElement element in new UIElement[] { gridBrowser, gridBrowserSecondary, gridBrowserThird, closeButton, cancelButton })
+            foreach (UIElement element in new UIElement[] { gridBrowser, gridBrowserSecondary, gridBrowserThird, btnHidePreview, btnBrowser })
                 element.Visibility = Visibility.Collapsed;
-            startButton.Visibility = Visibility.Visible;
+            btnShowPreview.Visibility = Visibility.Visible;
         }
         #endregion
 
         #region Menu, toolbar, start bar
         /// <summary>
-        /// The project menu opens: its recent items (menuFile) are built from the stored project
+        /// The project menu opens: its recent items (menuRecentProjects) are built from the stored project
         /// settings, newest first, again only after a project was loaded or saved.
         /// </summary>
         private void MenuItem_Click(object sender, RoutedEventArgs e)
@@ -367,9 +367,9 @@ namespace LandaLix.EasyWebsitePro
                     if (settings.Load(Settings.PathProjectSettings, Path.GetFileNameWithoutExtension(file)) && File.Exists(settings.FilePath))
                         recent.Add(settings);
                 }
-                menuFile.Items.Clear();
+                menuRecentProjects.Items.Clear();
                 foreach (clsProjectSettings settings in recent.OrderByDescending(s => s.SaveDate).Take(10))
-                    menuFile.Items.Add(new MenuItem { Header = settings.Name, Tag = settings.FilePath, ToolTip = settings.FilePath });
+                    menuRecentProjects.Items.Add(new MenuItem { Header = settings.Name, Tag = settings.FilePath, ToolTip = settings.FilePath });
                 isRecentMenuReady = true;
             }
             catch (Exception ex)
@@ -408,7 +408,7 @@ namespace LandaLix.EasyWebsitePro
             if (index != null) clsSystem.OpenFileExtern(index);
         }
 
-        private void MenuEWPBrowser_Click(object sender, RoutedEventArgs e) => ShowInBrowser(CreateSite(), cancelButton);
+        private void MenuEWPBrowser_Click(object sender, RoutedEventArgs e) => ShowInBrowser(CreateSite(), btnBrowser);
 
         private void btnBrowser_Click(object sender, RoutedEventArgs e) => CloseBrowsers();
 
@@ -440,7 +440,7 @@ namespace LandaLix.EasyWebsitePro
         #endregion
 
         #region Preview
-        private void btnShowPreview_Click(object sender, RoutedEventArgs e) => ShowInBrowser(applicationPresenter.CurProject.CreateLayoutSite(), closeButton);
+        private void btnShowPreview_Click(object sender, RoutedEventArgs e) => ShowInBrowser(applicationPresenter.CurProject.CreateLayoutSite(), btnHidePreview);
 
         private void btnHidePreview_Click(object sender, RoutedEventArgs e) => CloseBrowsers();
 

@@ -84,8 +84,8 @@ namespace LandaLix.EasyWebsitePro
                 // The check marks are set only after SetLicenseType returns; if it throws, the
                 // menu keeps its old state.
                 SetLicenseType(clsLicenseManager.LicenseType.SE_PC_Praxis);
-                PraxisLicenseItem.IsChecked = true;
-                LicenseMenu.IsChecked = true;
+                menuLicence.IsChecked = true;
+                menuSEPCPraxis.IsChecked = true;
             }
             catch (Exception ex)
             {
