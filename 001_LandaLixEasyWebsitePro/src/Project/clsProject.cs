@@ -555,7 +555,7 @@ namespace LandaLix.EasyWebsitePro.Project
 
                 if (Directory.Exists(TmpDir) == false)
                 {
-                    DirectoryInfo diTemp = Directory.CreateDirectory(TmpDir);
+                    Directory.CreateDirectory(TmpDir);
                 }
 
                 string AddFilePath = System.IO.Path.Combine(TmpDir, Settings.FileWorkAddScriptPreview);
@@ -564,24 +564,24 @@ namespace LandaLix.EasyWebsitePro.Project
                 File.WriteAllText(AddFilePath, Content);
 
                 // Copy the media files used for preview
-                string SourcePath = System.IO.Path.Combine(TmpDir, Settings.LastDirHTMLWorkMedia);
-                // Media is copied from this work folder into SourcePath under the temp folder,
+                string DestPath = System.IO.Path.Combine(TmpDir, Settings.LastDirHTMLWorkMedia);
+                // Media is copied from this work folder into DestPath under the temp folder,
                 // which is where the preview page's relative references look.
-                string DestPath = System.IO.Path.Combine(WorkPath, Settings.DirHTMLWorkMedia);
+                string SourcePath = System.IO.Path.Combine(WorkPath, Settings.DirHTMLWorkMedia);
 
-                if (Directory.Exists(DestPath))
+                if (Directory.Exists(SourcePath))
                 {
-                    string[] Files = Directory.GetFiles(DestPath, "*.*");
+                    string[] Files = Directory.GetFiles(SourcePath, "*.*");
 
                     foreach (string FilePath in Files)
                     {
                         // Only files whose names appear in the assembled page text are copied.
                         if (Content.IndexOf(Path.GetFileName(FilePath)) > 0)
                         {
-                            FileIO.Copy(FilePath, Path.Combine(SourcePath, Path.GetFileName(FilePath)), false, Settings.FileWorkPreview);
+                            FileIO.Copy(FilePath, Path.Combine(DestPath, Path.GetFileName(FilePath)), false, Settings.FileWorkPreview);
 
                             // Does not continue until the copied file exists at its target.
-                            while (File.Exists(Path.Combine(SourcePath, Path.GetFileName(FilePath))) == false)
+                            while (File.Exists(Path.Combine(DestPath, Path.GetFileName(FilePath))) == false)
                             { 
                                 // Wait until copied
                             }
@@ -611,7 +611,7 @@ namespace LandaLix.EasyWebsitePro.Project
 
                 if (Directory.Exists(TmpDir) == false)
                 {
-                    DirectoryInfo diTemp = Directory.CreateDirectory(TmpDir);
+                    Directory.CreateDirectory(TmpDir);
                 }
 
                 Layout.GetTemplateFiles();
@@ -620,17 +620,15 @@ namespace LandaLix.EasyWebsitePro.Project
                 string DestDirJs = System.IO.Path.Combine(TmpDir, Settings.DirSiteJs);
                 string DestDirCss = System.IO.Path.Combine(TmpDir, Settings.DirSiteCss);
 
-                string SourcePath = TmpDir;
-
                 // The media, js and css folders are created before the layout files are copied
                 // into them.
-                MakeDirectory(SourcePath);
+                MakeDirectory(TmpDir);
                 MakeDirectory(DestDirMedia);
                 MakeDirectory(DestDirJs);
                 MakeDirectory(DestDirCss);
 
-                CopyLayoutFilesTo(SourcePath, DestDirMedia);
-                return BuildLayoutPage(SourcePath, DestDirMedia);
+                CopyLayoutFilesTo(TmpDir, DestDirMedia);
+                return BuildLayoutPage(TmpDir, DestDirMedia);
             }
             catch (System.Exception ex)
             {
@@ -642,19 +640,18 @@ namespace LandaLix.EasyWebsitePro.Project
         }
 
         /// <summary>
-        /// The WorkPath parameter hides the property of the same name; the page is written to the
-        /// folder passed in.
+        /// The page is written to the folder passed in, not to the project's WorkPath.
         /// </summary>
-        string BuildLayoutPage(string WorkPath, string WorkPathMedia)
+        string BuildLayoutPage(string SitePath, string SitePathMedia)
         {
             try
             {
                 clsTemplateParser cLayoutParser = new clsTemplateParser(System.IO.Path.Combine(Layout.TemplateLayoutTemplate.WorkPath, Layout.TemplateLayoutTemplate.TemplateFile));
                 cLayoutParser.ReplacePlaceHolder("LAYOUT_BACKCOLOR", Layout.LayoutColor.XmlBackColor);
 
-                int x = cLayoutParser.ReplacePlaceHolder("LAYOUT_MAINTCOLOR", Layout.LayoutColor.XmlElementColor);
+                cLayoutParser.ReplacePlaceHolder("LAYOUT_MAINTCOLOR", Layout.LayoutColor.XmlElementColor);
                 cLayoutParser.ReplacePlaceHolder("LAYOUT_LINKCOLOR", Layout.LayoutColor.XmlLinkColor);
-                int y = cLayoutParser.ReplacePlaceHolder("LAYOUT_TEXTCOLOR", Layout.LayoutColor.XmlTextColor);
+                cLayoutParser.ReplacePlaceHolder("LAYOUT_TEXTCOLOR", Layout.LayoutColor.XmlTextColor);
 
                 string sTextStyle =
                     ".text {" +
@@ -685,11 +682,11 @@ namespace LandaLix.EasyWebsitePro.Project
                 cLayoutParser.ReplacePlaceHolder("LAYOUT_TITLESTYLE", sTitleStyle);
 
                 // The menu stylesheet name is fixed here, not taken from the layout.
-                int z = cLayoutParser.ReplacePlaceHolder("MENU_JS_CSS", "RowColorsButtons.css");
+                cLayoutParser.ReplacePlaceHolder("MENU_JS_CSS", "RowColorsButtons.css");
 
                 // Always named index.html, so each call replaces the previous layout page in that
                 // folder.
-                string FilePathHtml = System.IO.Path.Combine(WorkPath, "index.html");
+                string FilePathHtml = System.IO.Path.Combine(SitePath, "index.html");
                 string html = cLayoutParser.GeneratedContent;
 
                 // The generated template text goes through TextFormatter before it is written.
