@@ -54,7 +54,7 @@ namespace LandaLix.EasyWebsitePro
 
         private void btnBuyNow_Click(object sender, MouseButtonEventArgs e)
         {
-            bool result = clsSystem.OpenFileExtern(clsLicenseManager.GetBuyNowLink());
+            clsSystem.OpenFileExtern(clsLicenseManager.GetBuyNowLink());
         }
         
         private void gridCoupon_MouseDown(object sender, MouseButtonEventArgs e)
@@ -67,7 +67,7 @@ namespace LandaLix.EasyWebsitePro
                 // query part.
                 sUrl += "&sec=" + clsLicenseManager.SECodeCrypt;
 
-                bool result = clsSystem.OpenFileExtern(sUrl);
+                clsSystem.OpenFileExtern(sUrl);
             }
             catch (Exception ex)
             {
@@ -108,7 +108,7 @@ namespace LandaLix.EasyWebsitePro
 
         private void imgAWI_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            bool result = clsSystem.OpenFileExtern(Web.BannerUrl);
+            clsSystem.OpenFileExtern(Web.BannerUrl);
         }
 
        
@@ -122,7 +122,7 @@ namespace LandaLix.EasyWebsitePro
                 {
                     if (project1.ProjectType == clsProject.EnumProjectType.LocalTemplate)
                     {
-                        bool result = LoadProjectByPath(project1.ProjectPath);
+                        LoadProjectByPath(project1.ProjectPath);
 
                         LogProjectTemplateInfo(applicationPresenter.CurProject);
                     }
@@ -172,12 +172,10 @@ namespace LandaLix.EasyWebsitePro
         {
             try
             {
-                int listedCount = 0;
                 string languageFilePath = Path.Combine(Settings.PathTranslations, "Translations_ID_100_EN-EN.xml");
                 // A null table means no translation data, so the method leaves the existing menu
                 // and isTemplateLoaded as they are.
-                TransLangTable table1 = new TransLangTable();
-                languageTable = table1.Load(languageFilePath);
+                languageTable = new TransLangTable().Load(languageFilePath);
                 if (languageTable == null)
                 {
                     return;
@@ -231,7 +229,7 @@ namespace LandaLix.EasyWebsitePro
                     mi.Header = languageTable.GetLanguageName(langCode, activeLanguageCode);
                     mi.Click += new RoutedEventHandler(mi_LanguageClick);
                     mi.Icon = new Image() { Source = new BitmapImage(new Uri("/LandaLix.EasyWebsitePro;component/resources/images/" + langCode + ".png", UriKind.Relative)), Width=16};
-                    listedCount = LanguageMenu.Items.Add(mi);
+                    LanguageMenu.Items.Add(mi);
 
                 }
 

@@ -54,7 +54,7 @@ namespace LandaLix.EasyWebsitePro.Utilities {
             catch(Exception ex) {
                 // Errors are shown to the user and not rethrown, so the caller cannot tell the
                 // save failed.
-                MessageBoxResult resulti = EWPMessageBox.DoShow(Application.Current.MainWindow, "There was a problem while trying to save the image: " + ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
+                EWPMessageBox.DoShow(Application.Current.MainWindow, "There was a problem while trying to save the image: " + ex.Message, "", MessageBoxButton.OK, MessageBoxImage.Error);
             }
             finally {
                 clone.Dispose();

@@ -94,7 +94,7 @@ namespace LandaLix.EasyWebsitePro.Views
 
                         clsLogging.WriteLogString(5020, "Set Template: " + ap.SelectedTemplateButtonTemplate.CurLangName, clsLogging.LogLevel.Info);
 
-                        clsButton b = (DataContext as BrowserButtonTemplatePresenter).AppPresenter.SelectedGlobalButton;
+                        clsButton b = ap.SelectedGlobalButton;
                         // The template itself is stored on the presenter; the global button only
                         // records that one is set.
                         b.HasTemplate = true;
@@ -162,17 +162,6 @@ namespace LandaLix.EasyWebsitePro.Views
                 // previous page.
                 if (previewFile == "") return;
 
-                string currentpath = "";
-                if (PreviewBrowser.Source != null)
-                {
-                    currentpath = System.IO.Path.Combine(PreviewBrowser.Source.ToString(), "");
-                }
-
-                string rf = "file:///" + previewFile.Replace(':', '$');
-            
-                var relativeUri = new Uri(rf, UriKind.Absolute);
-                var relative = relativeUri.ToString();
-
                 // previewFile must be an absolute path, or the Uri constructor throws and the
                 // error is only logged.
                 PreviewBrowser.Navigate(new Uri(previewFile, UriKind.Absolute));             
@@ -188,7 +177,6 @@ namespace LandaLix.EasyWebsitePro.Views
             try
             {
                 // use default background
-                ApplicationPresenter ap = (DataContext as BrowserButtonTemplatePresenter).AppPresenter;
                 clsButton b = (DataContext as BrowserButtonTemplatePresenter).AppPresenter.SelectedGlobalButton;
 
                 // An empty name together with HasTemplate false selects the default background.
@@ -218,7 +206,7 @@ namespace LandaLix.EasyWebsitePro.Views
 
         private void btnNext_MouseDown(object sender, MouseButtonEventArgs e)
         {            
-            bool f = (DataContext as BrowserButtonTemplatePresenter).AppPresenter.SelectNextTreeButtonTemplate(m_SelectedButtonTemplateSel);    
+            (DataContext as BrowserButtonTemplatePresenter).AppPresenter.SelectNextTreeButtonTemplate(m_SelectedButtonTemplateSel);    
 
             UpdateSelectedName();
         }
