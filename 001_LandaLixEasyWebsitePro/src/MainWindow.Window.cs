@@ -276,7 +276,7 @@ namespace LandaLix.EasyWebsitePro
                 if (description == null) project.Descriptions.Add(description = new clsDescriptions { LangCode = lang });
                 object[] sources = { name, description, project, project, project, project, project };
                 string[] paths = { "Name", "Description", "Author", "Copyright", "EMail", "Website", "Version" };
-                TextBox[] boxes = { view.TextBox1, view.TextBox2, view.TextBox3, view.TextBox4, view.TextBox5, view.TextBox6, view.TextBox7 };
+                TextBox[] boxes = { view.NameTextBox, view.DescriptionTextBox, view.AuthorTextBox, view.CopyrightTextBox, view.EMailTextBox, view.WebsiteTextBox, view.VersionTextBox };
                 for (int i = 0; i < boxes.Length; i++)
                     boxes[i].SetBinding(TextBox.TextProperty, new Binding(paths[i]) { Source = sources[i], UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
 

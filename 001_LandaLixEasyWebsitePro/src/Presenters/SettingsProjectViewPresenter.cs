@@ -60,20 +60,20 @@ namespace LandaLix.EasyWebsitePro.Presenters
 				// earlier entries in place and is only logged.
 				foreach (clsCategory item in this.m_applicationPresenter.TemplateCategories.Category)
 				{
-					clsCategory clsCategory2 = new clsCategory();
+					clsCategory listCategory = new clsCategory();
 					// Works on a new instance so that translating the name and setting the tick
 					// leave the shared template categories untouched.
-					clsCategory2.CopyFrom(item);
-					clsCategory2.Name = Translator.TryTagTranslation(clsCategory2.Name);
+					listCategory.CopyFrom(item);
+					listCategory.Name = Translator.TryTagTranslation(listCategory.Name);
 					foreach (int category in this.Project.Categories)
 					{
-						if (category == clsCategory2.Id)
+						if (category == listCategory.Id)
 						{
-							clsCategory2.IsChecked = true;
+							listCategory.IsChecked = true;
 							break;
 						}
 					}
-					this._listCategories.Add(clsCategory2);
+					this._listCategories.Add(listCategory);
 				}
 			}
 			catch (Exception ex)

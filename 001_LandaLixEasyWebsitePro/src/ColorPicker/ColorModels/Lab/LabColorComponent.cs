@@ -160,7 +160,7 @@ namespace LandaLix.EasyWebsitePro.ColorPicker.ColorModels.Lab
                     for (int y = 0; y < bitmap.PixelHeight; y++)
                     {
                         // The column value restarts at -128 on every row.
-                        double cA = -128;
+                        double cA = MinValue;
 
                         for (int x = 0; x < bitmap.PixelWidth; x++)
                         {
@@ -257,14 +257,14 @@ namespace LandaLix.EasyWebsitePro.ColorPicker.ColorModels.Lab
             {
                 // Y spans 256 pixels mapped onto 100..0. For example, Y = 0 gives 100, Y = 128
                 // gives 50 and Y = 256 gives 0.
-                double ccB = (100 - selectionPoint.Y * 100 / 256);
-                double normal = colorComponentValue;
+                double cL = 100 - selectionPoint.Y * 100 / 256;
+                double cA = colorComponentValue;
                 // X = 0 gives -128 and X = 255 gives 127.
-                double ccA = (selectionPoint.X - 128);
+                double cB = selectionPoint.X - 128;
 
                 // The argument order matches LabToColor(cL, cA, cB) above. The Y-derived value
                 // goes in as L, the component value as A, and the X-derived value as B.
-                cColor = converter.LabToColor(ccB, normal, ccA);
+                cColor = converter.LabToColor(cL, cA, cB);
             }
             catch (Exception ex)
             {

@@ -6,7 +6,7 @@ namespace ICSharpCode.SharpZipLib.Zip.Compression
         /// Gives the pending output buffer a capacity of 65536 bytes (64 KiB).
         /// </summary>
         public DeflaterPending()
-            : base(65536)
+            : base(DeflaterConstants.PENDING_BUF_SIZE)
 		{
 		}
 	}
