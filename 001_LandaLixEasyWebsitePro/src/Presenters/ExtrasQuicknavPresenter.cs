@@ -1,4 +1,3 @@
-using LandaLix.EasyWebsitePro.Project;
 using LandaLix.EasyWebsitePro.Views;
 
 namespace LandaLix.EasyWebsitePro.Presenters
@@ -16,9 +15,5 @@ namespace LandaLix.EasyWebsitePro.Presenters
         }
 
         public ApplicationPresenter AppPresenter => c_AppPresenter;
-
-        public clsProject CurProject => c_AppPresenter.CurProject;
-
-        public ExtrasQuicknavView AccessExtrasQuicknavView => View;
     }
 }
